@@ -398,7 +398,7 @@ public class C_Audio : MonoBehaviour
         sr_audioSource.Play();
     }
 
-    public static void f_PlayVC(string name, C_Enums.Animal animal, bool isForAll)
+    public static void f_PlayVC(string name, C_Enums.Animal animal, bool isForAll = false)
     {
         // The animal's enum value selects the voice player, so each animal has its own player and
         // a new line cuts off that animal's previous one. The value must be below 7.

@@ -42,10 +42,10 @@ public class C_TasksBar : C_UIElement
     /// </summary>
     public C_Enums.Item[] f_GetITasksSet()
     {
-        switch (C_GameScenes.f_GetCurrentAnimal())
+        switch ((C_Enums.Animal)C_GameScenes.f_GetCurrentAnimal())
         {
             case C_Enums.Animal.Fox:
-                switch (C_GameScenes.f_GetMissionType(C_Enums.Animal.Fox))
+                switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Fox))
                 {
                     case 0:
                         return new C_Enums.Item[] { C_Enums.Item.Napkins, C_Enums.Item.Thermometer, C_Enums.Item.Mixture, C_Enums.Item.NasalDrops };
@@ -56,7 +56,7 @@ public class C_TasksBar : C_UIElement
                 }
 
             case C_Enums.Animal.Spider:
-                switch (C_GameScenes.f_GetMissionType(C_Enums.Animal.Spider))
+                switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Spider))
                 {
                     case 0:
                         return new C_Enums.Item[] { C_Enums.Item.XRay, C_Enums.Item.Bandage, C_Enums.Item.Tonometer, C_Enums.Item.Pillow };
@@ -67,7 +67,7 @@ public class C_TasksBar : C_UIElement
                 }
 
             case C_Enums.Animal.Owl:
-                switch (C_GameScenes.f_GetMissionType(C_Enums.Animal.Owl))
+                switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Owl))
                 {
                     case 0:
                         return new C_Enums.Item[] { C_Enums.Item.XRay, C_Enums.Item.Bandage, C_Enums.Item.Stethoscope, C_Enums.Item.Pillow };
@@ -78,7 +78,7 @@ public class C_TasksBar : C_UIElement
                 }
 
             case C_Enums.Animal.Mole:
-                switch (C_GameScenes.f_GetMissionType(C_Enums.Animal.Mole))
+                switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Mole))
                 {
                     case 0:
                         return new C_Enums.Item[] { C_Enums.Item.Thermometer, C_Enums.Item.Compress, C_Enums.Item.Water, C_Enums.Item.Suncream };
@@ -89,7 +89,7 @@ public class C_TasksBar : C_UIElement
                 }
 
             case C_Enums.Animal.Hedgehog:
-                switch (C_GameScenes.f_GetMissionType(C_Enums.Animal.Hedgehog))
+                switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Hedgehog))
                 {
                     case 0:
                         return new C_Enums.Item[] { C_Enums.Item.Comb, C_Enums.Item.Shampoo, C_Enums.Item.Salve };
@@ -100,7 +100,7 @@ public class C_TasksBar : C_UIElement
                 }
 
             case C_Enums.Animal.Bat:
-                switch (C_GameScenes.f_GetMissionType(C_Enums.Animal.Bat))
+                switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Bat))
                 {
                     case 0:
                         return new C_Enums.Item[] { C_Enums.Item.Cotton, C_Enums.Item.Syringe, C_Enums.Item.Needle };
@@ -111,7 +111,7 @@ public class C_TasksBar : C_UIElement
                 }
 
             case C_Enums.Animal.Rabbit:
-                switch (C_GameScenes.f_GetMissionType(C_Enums.Animal.Rabbit))
+                switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Rabbit))
                 {
                     case 0:
                         return new C_Enums.Item[] { C_Enums.Item.Cotton, C_Enums.Item.Salve, C_Enums.Item.Patch};

@@ -42,7 +42,7 @@ public class C_XRaySetsContainer : C_ObjectsDragContainer
     {
 		if (state)
         {
-			switch (C_GameScenes.f_GetCurrentAnimal())
+			switch ((C_Enums.Animal)C_GameScenes.f_GetCurrentAnimal())
             {
 				case C_Enums.Animal.Fox:
 					m_maxStep = 5;
