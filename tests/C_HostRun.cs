@@ -29,8 +29,14 @@ public static class C_HostRun
         return output.Result + error.Result;
     }
 
-    public static string f_NewPrefs()
+    /// <summary>
+    /// A new PlayerPrefs file; with a mission type, the game's first Play takes that type.
+    /// </summary>
+    public static string f_NewPrefs(int missionType = -1)
     {
-        return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+        string path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+        if (missionType >= 0)
+            File.WriteAllText(path, "0=" + missionType + "\n");
+        return path;
     }
 }
