@@ -151,11 +151,13 @@ namespace Spine
                 if (GetCurrent(trackIndex) != entry)
                     continue;
                 bool ended = entry.loop ? duration > 0 && Math.Floor(to / duration) > Math.Floor(from / duration) : from < duration && to >= duration || duration == 0 && !entry.m_completed;
-                if (!ended)
-                    continue;
-                entry.m_completed = true;
-                Complete?.Invoke(entry);
-                if (GetCurrent(trackIndex) == entry && entry.next != null)
+                if (ended)
+                {
+                    entry.m_completed = true;
+                    Complete?.Invoke(entry);
+                }
+                // An entry queued behind one that has already ended starts at once.
+                if (GetCurrent(trackIndex) == entry && entry.next != null && (ended || entry.m_completed && !entry.loop))
                     f_SetCurrent(trackIndex, entry.next);
             }
         }
