@@ -120,6 +120,10 @@ public static partial class C_HostScene
                 f_Set(animal, "mm_SalveIdleStart", new[] { 2, 1 });
                 f_Set(animal, "mm_SalveIdleEnd", new[] { 3, 3 });
                 break;
+            case 4:
+                // The thermometer ticks the last task mid-animation: long enough to see it ticked before the bar hides.
+                data.SetDuration("1_Thermometer", 2f);
+                break;
             case 6:
                 f_Set(animal, "mm_colliderBounds_minX", new[] { 0.2f, 0.2f });
                 f_Set(animal, "mm_colliderBounds_maxX", new[] { 0.8f, 0.8f });
