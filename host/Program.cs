@@ -99,7 +99,9 @@ public static class Program
             SpriteRenderer sprite = obj.GetComponent<SpriteRenderer>();
             SkeletonAnimation skel = obj.GetComponent<SkeletonAnimation>();
             Collider2D col = f_Collider(obj);
-            if (col == null && skel == null && (sprite == null || sprite.sprite == null)) continue;
+            MeshRenderer mesh = obj.GetComponent<MeshRenderer>();
+            ParticleSystem fx = obj.GetComponent<ParticleSystem>();
+            if (col == null && skel == null && (sprite == null || sprite.sprite == null) && mesh == null && (fx == null || !fx.isPlaying)) continue;
             Vector3 s = cam.WorldToScreenPoint(col != null ? col.bounds.center : obj.transform.position);
             Vector3 min = col != null ? cam.WorldToScreenPoint(col.bounds.min) : s, max = col != null ? cam.WorldToScreenPoint(col.bounds.max) : s;
             if (max.x < 0 || max.y < 0 || min.x > Screen.width || min.y > Screen.height) continue;
@@ -108,6 +110,8 @@ public static class Program
             if (Math.Abs(rot) > 0.5f && Math.Abs(rot - 360) > 0.5f) line += $" rot {rot:0}";
             if (sprite != null && sprite.sprite != null) line += " sprite " + sprite.sprite.name + (sprite.color.a < 1 ? $" alpha {sprite.color.a:0.##}" : "");
             if (skel != null) line += " anim " + (skel.state?.GetCurrent(0)?.Animation?.Name ?? "-");
+            if (mesh != null) line += $" mesh alpha {mesh.material.color.a:0.##}";
+            if (fx != null && fx.isPlaying) line += " particles";
             if (obj.tag != "Untagged") line += " tag " + obj.tag;
             if (col != null) line += " touch";
             Console.WriteLine(line);
