@@ -211,7 +211,7 @@ public class C_AnimalBat : C_AnimalVetOffice
                         }
                         else
                         {
-                            f_ReturnItemToStartMed(true, null, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            f_ReturnItemToStartMed(false, null, false, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                         }
                     }
                 }
@@ -308,12 +308,9 @@ public class C_AnimalBat : C_AnimalVetOffice
                         }
                         else if (C_UIPanel.f_GetElement(C_Enums.UIElement.TasksBar).f_GetCompletedTasksNum() < 3)
                         {
-                            // Inside the collider branch the reset runs only when 1_Mixture_1 is
-                            // already playing, which is the reverse of the non-collider branch
-                            // below.
                             if (!f_CheckIfAnimalAnimationEquals(0, "1_Idle_1"))
                             {
-                                if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_1"))
+                                if (!f_CheckIfAnimalAnimationEquals(0, "1_Mixture_1"))
                                 {
                                     f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Mixture_1", false);
                                     f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0f);
