@@ -104,6 +104,8 @@ public static partial class C_HostScene
             case 0:
                 f_Set(animal, "mm_MixtureIdleStart", new[] { 2, 1 });
                 f_Set(animal, "mm_MixtureIdleEnd", new[] { 3, 2 });
+                // The last nasal-drop loop outlasts its completeItem tick, so the bar shows it before it hides.
+                data.SetDuration("0_NasalDrops_3", 2f);
                 break;
             case 2:
                 f_Particles("ParticlesDust", t);
