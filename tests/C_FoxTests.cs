@@ -27,6 +27,7 @@ public class C_FoxTests
         Assert.DoesNotContain("0_Napkins", mistake);
         Assert.Matches(@"ChestItem_0 \S+ scale 0\.\d+ tag ChestItem", mistake);
         Assert.Matches(@"Task_0_Check \S+ scale 0 ", mistake);
+        Assert.Contains("of_Fox 784,324 scale 1 anim 0_Idle_0 ", mistake);
 
         Assert.Equal(2, Regex.Matches(output, "anim of_Fox: 0_Napkins").Count);
         Assert.Contains("anim of_Fox: 0_Thermometer", output);
