@@ -166,9 +166,9 @@ public class C_AnimalMole : C_AnimalVetOffice
                         }
                         else if (C_UIPanel.f_GetElement(C_Enums.UIElement.TasksBar).f_GetCompletedTasksNum() < 2)
                         {
-                            // Only an already running first mixture clip is replayed here, before
-                            // the tool is returned unfinished.
-                            if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_1"))
+                            // The mole closes its mouth (1_Mixture_1) and idles, unless it is
+                            // already idling or closing, before the tool is returned unfinished.
+                            if (!f_CheckIfAnimalAnimationEquals(0, "1_Idle_1") && !f_CheckIfAnimalAnimationEquals(0, "1_Mixture_1"))
                             {
                                 f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Mixture_1", false);
                                 f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0); // Idle
@@ -212,7 +212,7 @@ public class C_AnimalMole : C_AnimalVetOffice
                     }
                     else if (C_UIPanel.f_GetElement(C_Enums.UIElement.TasksBar).f_GetCompletedTasksNum() < 2)
                     {
-                        if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_1"))
+                        if (!f_CheckIfAnimalAnimationEquals(0, "1_Idle_1") && !f_CheckIfAnimalAnimationEquals(0, "1_Mixture_1"))
                         {
                             f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Mixture_1", false);
                             f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0); // Idle
