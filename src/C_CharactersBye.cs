@@ -9,14 +9,14 @@ public class C_CharactersBye : C_Characters
         {
             f_GetAnimal(i).f_GetAnimal().SetActive(true);
             // SetSkin throws when the skeleton has no skin named "Empty", so the catch falls back
-            // to "default". This step acts on the current animal, not on animal i.
+            // to "default".
             try
             {
-                f_GetAnimal(C_GameScenes.f_GetCurrentAnimal()).f_GetAnimalSkeletonAnimation().skeleton.SetSkin("Empty");
+                f_GetAnimal(i).f_GetAnimalSkeletonAnimation().skeleton.SetSkin("Empty");
             }
             catch
             {
-                f_GetAnimal(C_GameScenes.f_GetCurrentAnimal()).f_GetAnimalSkeletonAnimation().skeleton.SetSkin("default");
+                f_GetAnimal(i).f_GetAnimalSkeletonAnimation().skeleton.SetSkin("default");
             }
             // Clearing the track and resetting slots before "End" keeps attachments from the
             // previous animation from showing in the loop.
