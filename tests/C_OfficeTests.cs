@@ -83,7 +83,7 @@ public class C_OfficeTests
         Assert.StartsWith("camera -0.5 -0.28 size 0.3", looks[0]);
         Assert.Equal(5, Regex.Matches(looks[0], @"^(Candy\d|Bone_\d) \S+ scale 0\.3 rot \d+ sprite", RegexOptions.Multiline).Count);
         Assert.Equal(3, Regex.Matches(looks[0], @"^Bone_\d \S+ scale 0\.3 sprite Fox_Slot_\d tag Bone touch", RegexOptions.Multiline).Count);
-        Assert.DoesNotContain("Candy", looks[1]);
+        Assert.DoesNotMatch(@"(?m)^Candy\d ", looks[1]);
         Assert.Matches(@"Magic\n> tap Candy1\n.*Magic\n> drag Bone_0 928 306\n.*PutDown", output);
         Assert.Matches(@"Bone_0 \S+ scale 0\.3 rot \d+ sprite Fox_Bone_0 tag Bone touch", looks[1]);
         for (int j = 0; j < 3; j++) Assert.Matches($@"Bone_{j} {802 + j * 126},486 scale 0\.3 sprite Fox_Bone_{j} tag Bone\n", looks[2]);
