@@ -26,7 +26,6 @@ namespace Spine
     public class Event
     {
         public EventData Data;
-        public float Time;
     }
 
     public class TrackEntry
@@ -35,7 +34,6 @@ namespace Spine
         public Animation Animation => animation;
         public bool loop;
         public TrackEntry next;
-        public int TrackIndex;
         internal float m_time;
         internal bool m_completed;
     }
@@ -77,7 +75,7 @@ namespace Spine
         private TrackEntry f_NewEntry(int trackIndex, string animationName, bool loop)
         {
             float duration = animationName == mk_empty ? 0f : m_owner.f_Data().f_Duration(animationName);
-            return new TrackEntry { animation = new Animation { name = animationName, duration = duration }, loop = loop, TrackIndex = trackIndex };
+            return new TrackEntry { animation = new Animation { name = animationName, duration = duration }, loop = loop };
         }
 
         private void f_SetCurrent(int trackIndex, TrackEntry entry)
@@ -143,7 +141,7 @@ namespace Spine
                 {
                     if ((from < loopStart + time || from == 0 && time == 0) && loopStart + time <= to)
                     {
-                        Event?.Invoke(entry, new Event { Data = new EventData { name = eventName }, Time = time });
+                        Event?.Invoke(entry, new Event { Data = new EventData { name = eventName } });
                         if (GetCurrent(trackIndex) != entry)
                             break;
                     }

@@ -35,7 +35,7 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
     public enum KeyCode { None, A }
 
@@ -98,8 +98,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider;
-        public Transform transform => collider ? collider.transform : null;
-        public static implicit operator bool(RaycastHit2D hit) => hit.collider;
     }
 
     /// <summary>
@@ -144,10 +142,9 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public bool loop;
         private float m_endTime = -1f;
 
-        public bool isPlaying => clip != null && (loop ? m_endTime >= 0 : Time.time < m_endTime);
+        public bool isPlaying => clip != null && Time.time < m_endTime;
 
         private string f_SourceName() => gameObject != null ? name : "audio";
 

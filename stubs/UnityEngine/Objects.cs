@@ -192,16 +192,6 @@ namespace UnityEngine
             return f_Start(routine, methodName);
         }
 
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            if (!gameObject.activeInHierarchy)
-            {
-                Console.WriteLine($"error: coroutine couldn't be started because '{name}' is inactive");
-                return null;
-            }
-            return f_Start(routine, null);
-        }
-
         private Coroutine f_Start(IEnumerator routine, string methodName)
         {
             Coroutine coroutine = new Coroutine { m_name = methodName };
@@ -238,11 +228,7 @@ namespace UnityEngine
 
         internal IEnumerable<Transform> f_Children() => mm_children;
 
-        public Transform parent
-        {
-            get => m_parent;
-            set => SetParent(value, true);
-        }
+        public Transform parent => m_parent;
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
@@ -260,9 +246,6 @@ namespace UnityEngine
             if (wasActive != gameObject.activeInHierarchy)
                 Host.f_ActiveChanged(gameObject, gameObject.activeInHierarchy);
         }
-
-        public int childCount => mm_children.Count;
-        public Transform GetChild(int index) => mm_children[index];
 
         /// <summary>
         /// A direct child by name, active or not.
