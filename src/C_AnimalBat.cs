@@ -553,9 +553,8 @@ public class C_AnimalBat : C_AnimalVetOffice
                     f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.SetAnimation(0, "3", false);
                     f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.AddAnimation(0, "0", true, 0f);
                 }
-                // Away from the patient the spoon fades out. The check is != 0, so the alpha can
-                // drop below zero.
-                if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a != 0)
+                // Away from the patient the spoon fades out.
+                if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a > 0)
                 {
                     f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color -= new Color(0f, 0f, 0f, Time.deltaTime);
                 }
@@ -575,7 +574,7 @@ public class C_AnimalBat : C_AnimalVetOffice
                 f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.SetAnimation(0, "3", false);
                 f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.AddAnimation(0, "0", true, 0f);
             }
-            if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a != 0)
+            if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a > 0)
             {
                 f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color -= new Color(0f, 0f, 0f, Time.deltaTime);
             }

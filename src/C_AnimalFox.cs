@@ -375,9 +375,8 @@ public class C_AnimalFox : C_AnimalVetOffice
                     f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.AddAnimation(0, "0", true, 0f);
                 }
             
-                // Alpha is lowered while it is not exactly zero. The subtraction can go below
-                // zero, and Unity clamps color components only when rendering.
-                if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a != 0f)
+                // Alpha is lowered while it is above zero.
+                if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a > 0f)
                     f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color -= new Color(0f, 0f, 0f, Time.deltaTime);
             }   
         }
@@ -397,7 +396,7 @@ public class C_AnimalFox : C_AnimalVetOffice
                 f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.AddAnimation(0, "0", true, 0f);
             }
             
-            if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a != 0f)
+            if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a > 0f)
                 f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color -= new Color(0f, 0f, 0f, Time.deltaTime);
         }
     }

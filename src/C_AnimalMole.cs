@@ -388,7 +388,7 @@ public class C_AnimalMole : C_AnimalVetOffice
                     f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.SetAnimation(0, "3", false);
                     f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.AddAnimation(0, "0", true, 0);
                 }
-                if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a != 0)
+                if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a > 0)
                 {
                     f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color
                                 -= new Color(0, 0, 0, Time.deltaTime);
@@ -409,7 +409,7 @@ public class C_AnimalMole : C_AnimalVetOffice
                 f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.SetAnimation(0, "3", false);
                 f_GetCurrentItemSkeletonAnimationMed(C_Enums.Item.Mixture).state.AddAnimation(0, "0", true, 0);
             }
-            if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a != 0)
+            if (f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color.a > 0)
             {
                 f_GetCurrentItemChildrenSpriteRendererMed(C_Enums.Item.Mixture).color
                          -= new Color(0, 0, 0, Time.deltaTime);

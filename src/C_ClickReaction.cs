@@ -39,8 +39,7 @@ public class C_ClickReaction : MonoBehaviour
         var track = mh_objSkeletonAnimThis.state.SetAnimation(0, "1", false);
 
         yield return new WaitForSpineAnimationComplete(track);
-        // Returns to "0" without looping, unlike OnDisable, which loops it.
-        track = mh_objSkeletonAnimThis.state.SetAnimation(0, "0", false);
+        track = mh_objSkeletonAnimThis.state.SetAnimation(0, "0", true);
         m_isClicked = false;
     }
 }

@@ -44,7 +44,8 @@ public class C_FoxTests
     public void Mission1_MixtureWaterThenApple_TicksEveryTask_RefusesCandy_ShowsContinue()
     {
         string output = C_HostRun.f_Run(mk_Office + "key A\nwait 4\n"
-            + f_Hold("ChestItem_0", mk_Mixture, 3.5f) + f_Hold("ChestItem_1") + "look\n"
+            + $"down ChestItem_0\nmove 500 400\nmove {mk_Mixture}\nwait 1\nmove 500 400\nwait 3\nmove {mk_Mixture}\nwait 0.5\nlook\n"
+            + $"wait 3.5\nup {mk_Mixture}\nwait 2\n" + f_Hold("ChestItem_1") + "look\n"
             + f_Hold("ChestItem_2") + "look\n"
             + f_Hold("ChestItem_3") + "look\n" + f_Hold("ChestItem_3") + "look\n" + f_Hold("ChestItem_3") + "look\n",
             C_HostRun.f_NewPrefs(1));
@@ -53,17 +54,19 @@ public class C_FoxTests
         Assert.Matches(@"anim of_Fox: Mixture_4\n(.*\n)*anim of_Fox: 1_Idle_2", output);
         Assert.Matches(@"anim of_Fox: 1_Hands_0\n(.*\n)*anim of_Fox: 1_Hands_1\nanim of_Fox: 1_Drink", output);
         string[] looks = Regex.Split(output, "> look");
+        // The drips faded out while the spoon was away, and fade in again on its return.
+        Assert.Contains("ChestItem_0_MixtureDrop 820,511 scale 0.8 sprite MixtureDrop alpha 0.5", looks[1]);
         for (int i = 0; i < 3; i++)
-            Assert.Matches($@"Task_{i}_Check \S+ scale 1 ", looks[1]);
+            Assert.Matches($@"Task_{i}_Check \S+ scale 1 ", looks[2]);
 
         // Candy is refused: the apple still pulses and stays whole.
-        Assert.Contains("anim of_Fox: 1_Refusal", looks[1]);
-        Assert.Matches(@"ChestItem_3_Sprite \S+ scale 0\.\d+ sprite Apple_0", looks[2]);
+        Assert.Contains("anim of_Fox: 1_Refusal", looks[2]);
+        Assert.Matches(@"ChestItem_3_Sprite \S+ scale 0\.\d+ sprite Apple_0", looks[3]);
 
         Assert.Equal(3, Regex.Matches(output, @"anim of_Fox: 1_Eat_\d").Count);
-        Assert.Contains("sprite Apple_1", looks[3]);
-        Assert.Contains("sprite Apple_2", looks[4]);
-        Assert.DoesNotContain("ChestItem_3", looks[5]);
-        Assert.Matches(@"Continue \S+ scale 1 sprite Continue tag Button touch", looks[5]);
+        Assert.Contains("sprite Apple_1", looks[4]);
+        Assert.Contains("sprite Apple_2", looks[5]);
+        Assert.DoesNotContain("ChestItem_3", looks[6]);
+        Assert.Matches(@"Continue \S+ scale 1 sprite Continue tag Button touch", looks[6]);
     }
 }
