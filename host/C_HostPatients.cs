@@ -55,7 +55,7 @@ public static partial class C_HostScene
 
             C_AnimalVetWaitingRoom w = f_Patient<C_AnimalVetWaitingRoom>("wr_" + name, wrRoot, i, data, -1.2f + i, -0.3f, 0.7f, 1f);
             f_Set(w, "mh_objAudio", w.gameObject.AddComponent<AudioSource>());
-            f_Set(w, "mmh_objParticles", i == 2 ? new[] { f_Particles("wr_Hedgehog_Flies", w.transform) } : new ParticleSystem[0]);
+            f_Set(w, "mmh_objParticles", i == 2 ? new[] { f_Particles("wr_Hedgehog_Flies", w.transform, true) } : new ParticleSystem[0]);
             wr[i] = w;
 
             of[i] = f_OfficePatient(i, ofRoot, data);
@@ -93,7 +93,7 @@ public static partial class C_HostScene
         f_Set(animal, "mmh_objStoryBubbleSkeletonAnim", Enumerable.Range(0, 2).Select(k => f_Skel(f_Obj(name + "_Story_" + k, bubble.transform))).ToArray());
         f_Set(animal, "mc_MedicineChestContainer", mc_ChestContainer);
         f_Set(animal, "mh_objStoryFadderSprRend", mh_StoryFader);
-        f_Set(animal, "mmh_objParticles", i == 2 ? new[] { f_Particles(name + "_Flies", t) } : new ParticleSystem[0]);
+        f_Set(animal, "mmh_objParticles", i == 2 ? new[] { f_Particles(name + "_Flies", t, true) } : new ParticleSystem[0]);
         f_Set(animal, "mmh_objHedgehogPatches", new GameObject[0]);
         f_Set(animal, "mmh_objSalveMeshRenderer", new MeshRenderer[0]);
         f_Set(animal, "mmh_objLeavesMeshRenderer", new MeshRenderer[0]);
@@ -108,8 +108,8 @@ public static partial class C_HostScene
                 data.SetDuration("0_NasalDrops_3", 2f);
                 break;
             case 2:
-                f_Particles("ParticlesDust", t);
-                f_Particles("ParticlesFoam", t);
+                f_Particles("ParticlesDust", t, true);
+                f_Particles("ParticlesFoam", t, true);
                 f_Set(animal, "mmh_objLeavesMeshRenderer", new[] { f_Obj(name + "_Leaves", t).AddComponent<MeshRenderer>() });
                 // Plaster zones, as fractions of the collider (f_CheckHedgehogPatches' bounds).
                 float[,] zones = { { 0.35f, 0.575f }, { 0.35f, 0.325f }, { 0.525f, 0.8f }, { 0.65f, 0.575f }, { 0.65f, 0.325f } };

@@ -71,12 +71,10 @@ public static partial class C_HostScene
             GameObject obj = f_Obj("Task_" + i, bar.transform, -0.45f + i * 0.3f, 0.82f);
             tasks[i] = obj.AddComponent<C_UITask>();
             f_Set(tasks[i], "mh_objThis", obj);
-            f_Set(tasks[i], "m_taskNum", i);
             f_Set(tasks[i], "mh_objItemSprRend", f_Obj("Task_" + i + "_Icon", obj.transform).AddComponent<SpriteRenderer>());
             GameObject mask = f_Obj("Task_" + i + "_Fill", obj.transform);
             f_Sprite(mask, "TaskFill");
             f_Set(tasks[i], "mh_objTaskCompletedMaskTransf", mask.transform);
-            f_Set(tasks[i], "mh_objTaskCompletedTransf", mask.transform);
             GameObject check = f_Obj("Task_" + i + "_Check", obj.transform);
             f_Sprite(check, "Check");
             f_Set(tasks[i], "mh_objTaskCompleteCheckTransf", check.transform);
@@ -102,7 +100,9 @@ public static partial class C_HostScene
         f_Set(chest, "mc_MedicineChestContainer", mc_ChestContainer);
         Sprite[] chestItems = Enumerable.Range(0, 20).Select(i => new Sprite(((C_Enums.Item)i).ToString())).ToArray();
         Sprite[] pill = f_Sprites("Pill", 4), syringe = f_Sprites("Syringe", 3), napkins = f_Sprites("Napkins", 2);
-        Dictionary<string, Sprite[]> food = new[] { "Candy", "Apple", "Snail", "Pear", "Carrot", "Fly", "IceCream" }.ToDictionary(n => n, n => f_Sprites(n, 4));
+        // Only the apple, the pear and the carrot are eaten bite by bite.
+        Dictionary<string, Sprite[]> food = new[] { "Candy", "Apple", "Snail", "Pear", "Carrot", "Fly", "IceCream" }
+            .ToDictionary(n => n, n => f_Sprites(n, n == "Apple" || n == "Pear" || n == "Carrot" ? 4 : 1));
         C_MedicineChestItem[] items = new C_MedicineChestItem[4];
         Collider2D[] colliders = new Collider2D[4];
         for (int i = 0; i < items.Length; i++)

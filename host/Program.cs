@@ -65,19 +65,27 @@ public static class Program
     }
 
     /// <summary>
-    /// "X Y" in screen pixels, or the name of an active object with an enabled collider (its centre).
+    /// "X Y" in screen pixels, or the name of an active object with an enabled collider (its centre);
+    /// the point must be on the screen.
     /// </summary>
     static Vector2 f_Point(string[] w, ref int k)
     {
+        Vector2 p;
         if (k < w.Length && float.TryParse(w[k], NumberStyles.Float, CultureInfo.InvariantCulture, out float x))
         {
             k += 2;
-            return new Vector2(x, float.Parse(w[k - 1], CultureInfo.InvariantCulture));
+            p = new Vector2(x, float.Parse(w[k - 1], CultureInfo.InvariantCulture));
         }
-        string name = k < w.Length ? w[k++] : throw new ArgumentException("missing point");
-        GameObject found = Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && f_Collider(o) != null);
-        if (found == null) throw new ArgumentException("no touchable object " + name);
-        return Camera.main.WorldToScreenPoint(f_Collider(found).bounds.center);
+        else
+        {
+            string name = k < w.Length ? w[k++] : throw new ArgumentException("missing point");
+            GameObject found = Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && f_Collider(o) != null);
+            if (found == null) throw new ArgumentException("no touchable object " + name);
+            p = Camera.main.WorldToScreenPoint(f_Collider(found).bounds.center);
+        }
+        if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height)
+            throw new ArgumentException($"{p.x:0},{p.y:0} is off the screen");
+        return p;
     }
 
     static Collider2D f_Collider(GameObject obj)

@@ -3,7 +3,7 @@ using Xunit;
 
 public class C_MoleTests
 {
-    private const string mk_Visit = "wait 1\ntap Play\nwait 2\ntap wr_Mole\nwait 3\ntap Continue\nwait 4\n";
+    private const string mk_Visit = "wait 1\ntap Play\nwait 2\ndrag 1200 300 100 300\nwait 0.5\ntap wr_Mole\nwait 3\ntap Continue\nwait 4\n";
 
     [Fact]
     public void Mission0_ThermometerCompressWaterSuncream_TicksAllTasks_AndOpensTheCaps()

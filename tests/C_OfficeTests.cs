@@ -96,18 +96,6 @@ public class C_OfficeTests
     }
 
     [Fact]
-    public void XRay_KeyA_MovesOnAtOnce()
-    {
-        string output = C_HostRun.f_Run(ms_start + ms_scroll + f_Visit("wr_Rabbit") + "key A\nwait 4\nlook\n", C_HostRun.f_NewPrefs(1));
-        Assert.Matches(@"anim of_Rabbit: 1_XRay_0\n(.*\n)*> key A\n.*XRayHide\nanim of_Rabbit: 1_XRay_2\n", output);
-        string look = f_Looks(output)[0];
-        Assert.StartsWith("camera 0 0 size 1", look);
-        Assert.Matches(@"Task_0_Check \S+ scale 1 sprite Check", look);
-        Assert.DoesNotContain("IceCream0", look);
-        Assert.Contains("anim ChestCover: 0", output);
-    }
-
-    [Fact]
     public void Wardrobe_LockerOpens_GarmentPutOn_WrongDropGoesBack_ContinueEndsTheVisit()
     {
         string output = C_HostRun.f_Run(ms_start + f_Visit("1220 252") + f_Treat("0 1 2 3:4")

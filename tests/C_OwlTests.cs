@@ -4,7 +4,7 @@ using Xunit;
 
 public class C_OwlTests
 {
-    const string mc_Visit = "wait 1\ntap Play\nwait 2\ntap wr_Owl\nwait 3\ntap Continue\nwait 4\n";
+    const string mc_Visit = "wait 1\ntap Play\nwait 2\ndrag 1200 300 100 300\nwait 0.5\ntap wr_Owl\nwait 3\ntap Continue\nwait 4\n";
     // An item dragged from its slot and dropped on the patient (the off-patient path resets the hold timer).
     static string f_Put(int slot) => $"drag ChestItem_{slot} 880 250\nwait 2\n";
     // An item held on the patient, inside its f_CheckBounds area, while the steps play.

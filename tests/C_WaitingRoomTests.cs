@@ -52,7 +52,7 @@ public class C_WaitingRoomTests
     [Fact]
     public void TapOnAPatient_OpensTheOfficeWithThatPatientAndItsStory()
     {
-        string output = C_HostRun.f_Run(mk_play + "tap wr_Owl\nwait 3\nlook\n");
+        string output = C_HostRun.f_Run(mk_play + "drag 1200 300 100 300\nwait 0.5\ntap wr_Owl\nwait 3\nlook\n");
         Assert.Contains("SelectCharacter", output);
         Assert.Matches(@"sound \S+: Story_4_0", output);
         Assert.Matches(@"of_Owl_Story_0 \S+ scale 1 anim animation", output);

@@ -20,7 +20,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material material { get; } = new Material();
         public int sortingOrder;
         public string sortingLayerName = "Default";
@@ -37,14 +36,13 @@ namespace UnityEngine
 
     public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
-    public enum KeyCode { None, A }
+    public enum KeyCode { A }
 
     /// <summary>
     /// An orthographic camera looking along +z.
     /// </summary>
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 1f;
         public float aspect => (float)Screen.width / Screen.height;
 
@@ -82,15 +80,13 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = Vector2.one;
-        public Vector2 offset;
 
         public override Bounds bounds
         {
             get
             {
                 Vector3 scale = transform.lossyScale;
-                Vector3 centre = transform.position + new Vector3(offset.x * scale.x, offset.y * scale.y, 0);
-                return new Bounds(centre, new Vector3(Math.Abs(size.x * scale.x), Math.Abs(size.y * scale.y), 0));
+                return new Bounds(transform.position, new Vector3(Math.Abs(size.x * scale.x), Math.Abs(size.y * scale.y), 0));
             }
         }
     }
@@ -106,9 +102,7 @@ namespace UnityEngine
     /// </summary>
     public static class Physics2D
     {
-        public const int DefaultRaycastLayers = ~(1 << 2);
-
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = -1)
         {
             return Host.Objects.Where(o => o.activeInHierarchy && (layerMask & (1 << o.layer)) != 0)
                 .SelectMany(o => o.f_Components()).OfType<Collider2D>()
@@ -117,17 +111,23 @@ namespace UnityEngine
                 .Select(c => new RaycastHit2D { collider = c }).ToArray();
         }
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = -1)
         {
             return RaycastAll(origin, direction, distance, layerMask).FirstOrDefault();
         }
     }
 
+    /// <summary>
+    /// A looping system plays until Stop(); a burst also ends by itself after a placeholder second.
+    /// </summary>
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public bool loop;
+        private float m_endTime = -1f;
+
+        public bool isPlaying => Time.time < m_endTime;
+        public void Play() => m_endTime = loop ? float.PositiveInfinity : Time.time + 1f;
+        public void Stop() => m_endTime = -1f;
     }
 
     public class AudioClip : Object

@@ -17,8 +17,6 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null);
 
-        public override string ToString() => name;
-
         /// <summary>
         /// The first active component of type T, in creation order.
         /// </summary>
@@ -61,7 +59,6 @@ namespace UnityEngine
             return component;
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => m_activeSelf;
         public bool activeInHierarchy => m_activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -121,7 +118,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
