@@ -171,12 +171,12 @@ public class C_Core : MonoBehaviour
         {
             raycastHit.collider.GetComponent<C_AnimalVetOffice>().f_AnimalReaction();
         }
-        else if (C_GameScenes.f_GetCurrentMainScene() == C_Enums.SceneType.WaitingRoom)
+        if (C_GameScenes.f_GetCurrentMainScene() == C_Enums.SceneType.WaitingRoom)
         {
             m_isScrollingScreen = true;
             m_PointA = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            // Records where the drag started and where the camera was, so the camera follows the
-            // total finger offset.
+            // Any press in the waiting room, a prop's too, records where the drag started and where
+            // the camera was, so the camera follows the total finger offset.
             m_posStart = C_GameScenes.f_GetCameraTransform().position.x;
         }
     }

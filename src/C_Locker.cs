@@ -36,7 +36,7 @@ public class C_Locker : MonoBehaviour {
 
 	public void f_OpenLocker ( bool state ) {
 		C_Audio.f_PlayFX("OpenLocker");
-		StartCoroutine ("openLocker", state);
+		StartCoroutine ("openLocker");
 	}
 
 	/// <summary>

@@ -38,6 +38,8 @@ public class C_WaitingRoomTests
         Assert.All(xs, x => Assert.InRange(x, 0f, 3.45f));
         Assert.True(xs[4] < xs[3]);
         Assert.DoesNotContain("SelectCharacter", output);
+        // The same drag begun on a prop scrolls just as far.
+        Assert.Equal(xs[0], f_CameraXs(C_HostRun.f_Run(mk_play + "drag xx_Rabbit 8 522\nwait 0.5\nlook\n"))[0]);
     }
 
     [Fact]

@@ -172,7 +172,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Starts the method of that name; its one parameter, if it has one, gets value as is.
-        /// Refused on an inactive object, as the engine does.
+        /// Refused on an inactive object, or with a value for a method that takes none, as the
+        /// engine does.
         /// </summary>
         public Coroutine StartCoroutine(string methodName, object value = null)
         {
@@ -182,6 +183,11 @@ namespace UnityEngine
             if (!gameObject.activeInHierarchy)
             {
                 Console.WriteLine($"error: coroutine '{methodName}' couldn't be started because '{name}' is inactive");
+                return null;
+            }
+            if (method.GetParameters().Length == 0 && value != null)
+            {
+                Console.WriteLine($"error: coroutine '{methodName}' takes no parameter but was given one");
                 return null;
             }
             IEnumerator routine = (IEnumerator)method.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { value });
