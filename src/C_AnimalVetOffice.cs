@@ -854,10 +854,9 @@ public class C_AnimalVetOffice : C_Animal
     /// <summary>
     /// Дает текущее состояние предмета
     /// </summary>
-    public void f_GetReleasedStateMed()
+    public bool f_GetReleasedStateMed()
     {
-        // Reads the container state but throws the result away, because this method returns void.
-        mc_MedicineChestContainer.f_GetReleasedState();
+        return mc_MedicineChestContainer.f_GetReleasedState();
     }
 
     /// <summary>

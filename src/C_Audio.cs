@@ -581,9 +581,9 @@ public class C_Audio : MonoBehaviour
     /// </summary>
     private static AudioSource f_GetSourceFX()
     {
-        // Stays as this placeholder only if every FX player is busy; the loop keeps the last idle
-        // one, so the highest free index wins.
-        AudioSource _source = new AudioSource();
+        // The first FX player is taken over only if every one is busy; the loop keeps the last
+        // idle one, so the highest free index wins.
+        AudioSource _source = au_soundsFX[0];
         for (int j = 0; j < au_soundsFX.Length; j++)
         {
             if (!au_soundsFX[j].isPlaying)
@@ -601,8 +601,7 @@ public class C_Audio : MonoBehaviour
     /// <param name="index">Индекс клипа</param>
     public static void f_PlayTimedLoop(int index)
     {
-        // Returns -1 when all five loop players are busy, and the array index on the next line
-        // then throws; the highest free index is used otherwise.
+        // The highest free index is used, or the first player when all five are busy.
         int _numb = f_GetSourceLPNumb();
         AudioSource _source = au_soundsLP[_numb];
         // mm_clipLP is created with length 0 and is filled by no code shown here, so any index
@@ -704,9 +703,9 @@ public class C_Audio : MonoBehaviour
     /// </summary>
     private static AudioSource f_GetSourceLP()
     {
-        // Same scan as for FX: the last idle loop player is taken, and the placeholder remains
+        // Same scan as for FX: the last idle loop player is taken, and the first one is taken over
         // only when all five are playing.
-        AudioSource _source = new AudioSource();
+        AudioSource _source = au_soundsLP[0];
         for (int i = 0; i < au_soundsLP.Length; i++)
         {
             if (!au_soundsLP[i].isPlaying)
@@ -722,7 +721,7 @@ public class C_Audio : MonoBehaviour
     /// </summary>
     private static int f_GetSourceLPNumb()
     {        
-        int _numb = -1;
+        int _numb = 0;
         for (int i = 0; i < au_soundsLP.Length; i++)
         {
             if (!au_soundsLP[i].isPlaying)

@@ -58,6 +58,7 @@ public class C_ButtonWithFX : C_Button
         if (state == stateBool)
         {
             f_GetTransform().localScale = Vector3.zero;
+            from = Vector3.zero;
             to = Vector3.one;
         }
         else if (!state)

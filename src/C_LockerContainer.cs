@@ -173,6 +173,8 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 					item.f_SetActive (true);
 					item.f_GetColldier ().enabled = true;
 					item.f_GetTansform().localPosition = Vector3.zero;
+					item.GetComponent<SpriteRenderer> ().sortingLayerName = "Locker";
+					item.GetComponent<SpriteRenderer> ().sortingOrder = 1;
 				}
 				f_GetTempObject().f_SetActive(false);
 				f_ClearTempObject ();

@@ -73,11 +73,10 @@ public class C_SceneOffice : C_Scene
     /// <param name="step">Step.</param>
     public override void f_SwitchToStep (Enum step)
 	{
-        // f_SetStage runs before the field is stored, so a stage that chains on at once
-        // (ShowTasks, HideTasks) saves its own later stage first and this line then sets it back
-        // to the requested one.
-        f_SetStage ((C_Enums.OfficeStage)step);
+        // The field is stored before f_SetStage runs, so a stage that chains on at once
+        // (ShowTasks, HideTasks) keeps the later stage it switches to.
         me_OfficeStage = (C_Enums.OfficeStage)step;
+        f_SetStage ((C_Enums.OfficeStage)step);
     }
 
     /// <summary>

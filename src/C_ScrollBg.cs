@@ -98,9 +98,9 @@ public class C_ScrollBg : MonoBehaviour {
             {
                 case -1:
 
-                    //Reset the bgPosition
-                    if (mh_objBgTrans.position.x >= 0)
-                        mh_objBgTrans.position = new Vector3(-m_tileSize, mh_objBgTrans.position.y, mh_objBgTrans.position.z);
+                    //Reset the bgPosition; moving left (right reversed), it wraps at zero back to one tile
+                    if (m_scrollDirection == Vector3.right ? mh_objBgTrans.position.x <= 0 : mh_objBgTrans.position.x >= 0)
+                        mh_objBgTrans.position = new Vector3(m_scrollDirection == Vector3.right ? m_tileSize : -m_tileSize, mh_objBgTrans.position.y, mh_objBgTrans.position.z);
 
                     //Do the right
                     mh_objBgTrans.Translate(-m_scrollDirection * m_speed * Time.deltaTime);
@@ -117,13 +117,13 @@ public class C_ScrollBg : MonoBehaviour {
                     {
                         //Left
                         if (mh_objBgTrans.position.x <= -m_tileSize)
-                            mh_objBgTrans.position = Vector3.zero;
+                            mh_objBgTrans.position = new Vector3(0, mh_objBgTrans.position.y, mh_objBgTrans.position.z);
                     }
                     else if (m_scrollDirection == Vector3.right)
                     {
                         //Right
                         if (mh_objBgTrans.position.x >= m_tileSize)
-                            mh_objBgTrans.position = Vector3.zero;
+                            mh_objBgTrans.position = new Vector3(0, mh_objBgTrans.position.y, mh_objBgTrans.position.z);
                         else if (mh_objBgTrans.position.x <= 0)
                             mh_objBgTrans.position = new Vector3(m_tileSize, mh_objBgTrans.position.y, mh_objBgTrans.position.z);
                     }
@@ -139,9 +139,9 @@ public class C_ScrollBg : MonoBehaviour {
             {
                 case -1:
 
-                    //Reset the bgPosition
-                    if (mh_objBgTrans.localPosition.x >= 0)
-                        mh_objBgTrans.localPosition = new Vector3(-m_tileSize, mh_objBgTrans.localPosition.y, mh_objBgTrans.localPosition.z);
+                    //Reset the bgPosition; moving left (right reversed), it wraps at zero back to one tile
+                    if (m_scrollDirection == Vector3.right ? mh_objBgTrans.localPosition.x <= 0 : mh_objBgTrans.localPosition.x >= 0)
+                        mh_objBgTrans.localPosition = new Vector3(m_scrollDirection == Vector3.right ? m_tileSize : -m_tileSize, mh_objBgTrans.localPosition.y, mh_objBgTrans.localPosition.z);
 
                     //Do the right
                     mh_objBgTrans.Translate(-m_scrollDirection * m_speed * Time.deltaTime);
@@ -158,13 +158,13 @@ public class C_ScrollBg : MonoBehaviour {
                     {
                         //Left
                         if (mh_objBgTrans.localPosition.x <= -m_tileSize)
-                            mh_objBgTrans.localPosition = Vector3.zero;
+                            mh_objBgTrans.localPosition = new Vector3(0, mh_objBgTrans.localPosition.y, mh_objBgTrans.localPosition.z);
                     }
                     else if (m_scrollDirection == Vector3.right)
                     {
                         //Right
                         if (mh_objBgTrans.localPosition.x >= m_tileSize)
-                            mh_objBgTrans.localPosition = Vector3.zero;
+                            mh_objBgTrans.localPosition = new Vector3(0, mh_objBgTrans.localPosition.y, mh_objBgTrans.localPosition.z);
                     }
 
                     //Do the right

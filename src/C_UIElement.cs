@@ -137,7 +137,7 @@ public abstract class C_UIElement : MonoBehaviour
 
 	public virtual void f_StartTransitionAnimation (bool show)
 	{
-		f_SetTransitionState (show);
+		f_SetTransitionState (true);
 	}
 
 	public virtual void f_EndTransitionAnimation (bool show)

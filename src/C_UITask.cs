@@ -58,8 +58,8 @@ public class C_UITask : MonoBehaviour
         }
         else
         {
-            // 0.35 is the empty-mask position. setCompleted slides it from there to zero.
-            mh_objTaskCompletedMaskTransf.localPosition = new Vector3(0f, .35f, 0f);
+            // Zero is the empty-mask position. setCompleted slides it from there to the full 0.365.
+            mh_objTaskCompletedMaskTransf.localPosition = Vector3.zero;
         }
     }
 
@@ -69,8 +69,8 @@ public class C_UITask : MonoBehaviour
     public IEnumerator setCompleted()
     {
         float step = 0f;
-        Vector3 startPos = new Vector3(0f, .35f, 0f);
-        Vector3 endPos = Vector3.zero;
+        Vector3 startPos = Vector3.zero;
+        Vector3 endPos = new Vector3(0f, .365f, 0f);
         while (step < 1f)
         {
             step += Time.deltaTime * 2f;

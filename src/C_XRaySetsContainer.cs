@@ -136,7 +136,7 @@ public class C_XRaySetsContainer : C_ObjectsDragContainer
 		if (hit.collider)
 		{
 			// A bone must land on a slot of the same name. A leg fits any slot tagged Leg.
-			if ((hit.collider.CompareTag ("Bone") && hit.collider.name == f_GetTempObject ().name) || hit.collider.CompareTag ("Leg"))
+			if ((hit.collider.CompareTag ("Bone") && hit.collider.name == f_GetTempObject ().name) || (hit.collider.CompareTag ("Leg") && f_GetTempObject ().CompareTag ("Leg")))
 			{
 				// Uses the first idle spark system. If all are playing, no spark is shown.
 				foreach (ParticleSystem par in mmh_objSparks)
