@@ -121,17 +121,17 @@ public class C_AnimalBat : C_AnimalVetOffice
                     {
                         if (f_CheckPair(C_Enums.Item.Syringe, 1))
                         {
-                            TrackEntry trackOut = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Syringe_0", false);
+                            TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Syringe_0", false);
                             f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_1", true, 0f);
                             // The syringe is given back after a delay, 0.5 on step 1 and 1 on step
                             // 2, timed against its own animation track.
-                            f_ReturnItemToStartMed(true, trackOut, true, 0.5f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            f_ReturnItemToStartMed(true, track, true, 0.5f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                         }
                         else if (f_CheckPair(C_Enums.Item.Syringe, 2))
                         {
-                            TrackEntry trackOut = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Syringe_1", false);
+                            TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Syringe_1", false);
                             f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_1", true, 0f);
-                            f_ReturnItemToStartMed(true, trackOut, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            f_ReturnItemToStartMed(true, track, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                         }
                     }
                     else if (f_CheckPair(C_Enums.Item.Needle, 3))
@@ -166,16 +166,16 @@ public class C_AnimalBat : C_AnimalVetOffice
                     {
                         if (f_CheckPair(C_Enums.Item.Apple, 4))
                         {
-                            TrackEntry trackOut = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat_0", false);
+                            TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat_0", false);
                             // The item is returned before the idle is queued. SetAnimation has
                             // already set the track that the return waits on.
-                            f_ReturnItemToStartMed(true, trackOut, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            f_ReturnItemToStartMed(true, track, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_2", true, 0f);
                         }
                         else if (f_CheckPair(C_Enums.Item.Apple, 5))
                         {
-                            TrackEntry trackOut = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat_1", false);
-                            f_ReturnItemToStartMed(true, trackOut, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat_1", false);
+                            f_ReturnItemToStartMed(true, track, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_2", true, 0f);
                         }
                         else if (f_CheckPair(C_Enums.Item.Apple, 6))
@@ -183,8 +183,8 @@ public class C_AnimalBat : C_AnimalVetOffice
                             // The last apple piece is hidden before its animation starts, and the
                             // return call gets true in its fifth argument only on this step.
                             f_GetTempObjectMed().f_SetActive(false);
-                            TrackEntry trackOut = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat_2", false);
-                            f_ReturnItemToStartMed(true, trackOut, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat_2", false);
+                            f_ReturnItemToStartMed(true, track, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_2", true, 0f);
                         }
                     }

@@ -132,8 +132,7 @@ public class C_AnimalFox : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "Mixture_4"))
                             {
-                                trackEntryMed = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, trackEntryMed, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -171,8 +170,7 @@ public class C_AnimalFox : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "Mixture_4")) 
                             {
-                                trackEntryMed = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, trackEntryMed, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -208,8 +206,7 @@ public class C_AnimalFox : C_AnimalVetOffice
                             // must exist when this runs.
                             if (f_GetAnimalSkeletonAnimation().state.GetCurrent(0).animation.name == "Mixture_4")
                             {
-                                trackEntryMed = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, trackEntryMed, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -272,8 +269,7 @@ public class C_AnimalFox : C_AnimalVetOffice
                         {
                             if (f_GetAnimalSkeletonAnimation().state.GetCurrent(0).animation.name == "Mixture_4")
                             {
-                                trackEntryMed = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, trackEntryMed, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());

@@ -59,23 +59,23 @@ public class C_AnimalMole : C_AnimalVetOffice
                     {
                         // Dropping a tool plays its clip and queues the next idle; the track entry
                         // lets the tool return once the clip ends.
-                        Spine.TrackEntry temp2 = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Thermometer", false);
+                        Spine.TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Thermometer", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_1", true, 0); // Idle
-                        f_ReturnItemToStartMed(true, temp2, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Compress, 1))
                     {
-                        Spine.TrackEntry temp3 = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Compress", false);
+                        Spine.TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Compress", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_2", true, 0); // Idle
-                        f_ReturnItemToStartMed(true, temp3, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Water, 2))
                     {
-                        Spine.TrackEntry temp4 = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Drink", false);
+                        Spine.TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Drink", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_2", true, 0); // Idle
                         // Water passes -1 where the thermometer and compress pass 1, so this
                         // return differs from theirs in that argument.
-                        f_ReturnItemToStartMed(true, temp4, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Suncream, 3))
                     {
@@ -89,13 +89,12 @@ public class C_AnimalMole : C_AnimalVetOffice
                             // showing, null is passed.
                             if (!f_CheckIfAnimalAnimationEquals(0, "0_Idle_3") && !f_CheckIfAnimalAnimationEquals(0, "0_Suncream_3"))
                             {
-                                Spine.TrackEntry temp5 = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Suncream_3", false);
-                                f_ReturnItemToStartMed(true, temp5, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                Spine.TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Suncream_3", false);
+                                f_ReturnItemToStartMed(true, track, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else if (f_CheckIfAnimalAnimationEquals(0, "0_Suncream_3"))
                             {
-                                Spine.TrackEntry temp7 = f_GetAnimalSkeletonAnimation().state.GetCurrent(0); // Get current track entry
-                                f_ReturnItemToStartMed(true, temp7, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else { f_ReturnItemToStartMed(true, null, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>()); }
 
@@ -117,13 +116,12 @@ public class C_AnimalMole : C_AnimalVetOffice
                     {
                         if (!f_CheckIfAnimalAnimationEquals(0, "0_Idle_3") && !f_CheckIfAnimalAnimationEquals(0, "0_Suncream_3"))
                         {
-                            Spine.TrackEntry temp6 = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Suncream_3", false);
-                            f_ReturnItemToStartMed(true, temp6, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            Spine.TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Suncream_3", false);
+                            f_ReturnItemToStartMed(true, track, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                         }
                         else if (f_CheckIfAnimalAnimationEquals(0, "0_Suncream_3"))
                         {
-                            Spine.TrackEntry temp8 = f_GetAnimalSkeletonAnimation().state.GetCurrent(0); // Get current track entry
-                            f_ReturnItemToStartMed(true, temp8, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                         }
                         else { f_ReturnItemToStartMed(true, null, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>()); }
                     }
@@ -145,9 +143,9 @@ public class C_AnimalMole : C_AnimalVetOffice
                 {
                     if (f_CheckPair(C_Enums.Item.Compress, 0))
                     {
-                        Spine.TrackEntry temp9 = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Compress", false);
+                        Spine.TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Compress", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0); // Idle
-                        f_ReturnItemToStartMed(true, temp9, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, 1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Mixture, 1))
                     {
@@ -159,8 +157,7 @@ public class C_AnimalMole : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_4"))
                             {
-                                Spine.TrackEntry temp11 = f_GetAnimalSkeletonAnimation().state.GetCurrent(0); // Get current track entry
-                                f_ReturnItemToStartMed(true, temp11, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else { f_ReturnItemToStartMed(true, null, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>()); }
                         }
@@ -192,9 +189,9 @@ public class C_AnimalMole : C_AnimalVetOffice
                         // Candy is hidden at once because it is eaten in the clip, then returned
                         // so the item is restored afterwards.
                         f_GetTempObjectMed().f_SetActive(false);
-                        Spine.TrackEntry temp5 = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Eat", false);
+                        Spine.TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Eat", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_2", true, 0); // Idle
-                        f_ReturnItemToStartMed(true, temp5, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, -1f, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                 }
                 else if (f_CheckPair(C_Enums.Item.Mixture, 1))
@@ -205,8 +202,7 @@ public class C_AnimalMole : C_AnimalVetOffice
                     {
                         if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_4"))
                         {
-                            Spine.TrackEntry temp7 = f_GetAnimalSkeletonAnimation().state.GetCurrent(0); // Get current track entry
-                            f_ReturnItemToStartMed(true, temp7, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                            f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                         }
                         else { f_ReturnItemToStartMed(true, null, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>()); }
                     }

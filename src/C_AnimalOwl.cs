@@ -90,21 +90,21 @@ public class C_AnimalOwl : C_AnimalVetOffice
                     }
                     else if (f_CheckPair(C_Enums.Item.Stethoscope, 1))
                     {
-                        TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Stethoscope", false);
+                        TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Stethoscope", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_3", true, 0);
-                        f_ReturnItemToStartMed(true, tempTE, true, 1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, 1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Pillow, 2))
                     {
-                        TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Pill_0", false);
+                        TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Pill_0", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_4", true, 0);
-                        f_ReturnItemToStartMed(true, tempTE, true, 0.5f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, 0.5f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Pillow, 3))
                     {
-                        TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Pill_1", false);
+                        TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Pill_1", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_4", true, 0);
-                        f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Snail, 4))
                     {
@@ -112,9 +112,9 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         // while being eaten. Its fifth argument is true, as for the thermometer,
                         // the last tool of each story.
                         f_GetTempObjectMed().f_SetActive(false);
-                        TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat", false);
+                        TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_Eat", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_4", true, 0);
-                        f_ReturnItemToStartMed(true, tempTE, true, -1, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, -1, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                 }
                 else
@@ -145,8 +145,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                             {
                                 // GetCurrent(0) is the entry already playing, so no animation is
                                 // restarted here.
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -156,8 +155,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Cotton_2"))
                             {
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(false, null, false, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -165,15 +163,15 @@ public class C_AnimalOwl : C_AnimalVetOffice
                     }
                     else if (f_CheckPair(C_Enums.Item.Syringe, 1))
                     {
-                        TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Syringe_0", false);
+                        TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Syringe_0", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0);
-                        f_ReturnItemToStartMed(true, tempTE, true, 0.5f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, 0.5f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Syringe, 2))
                     {
-                        TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Syringe_1", false);
+                        TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Syringe_1", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0);
-                        f_ReturnItemToStartMed(true, tempTE, true, 1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, 1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                     else if (f_CheckPair(C_Enums.Item.Needle, 3))
                     {
@@ -184,8 +182,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Needle_4"))
                             {
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -195,8 +192,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Needle_4"))
                             {
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(false, null, false, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -204,9 +200,9 @@ public class C_AnimalOwl : C_AnimalVetOffice
                     }
                     else if (f_CheckPair(C_Enums.Item.Thermometer, 4))
                     {
-                        TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Thermometer", false);
+                        TrackEntry track = f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_Thermometer", false);
                         f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_2", true, 0);
-                        f_ReturnItemToStartMed(true, tempTE, true, -1, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                        f_ReturnItemToStartMed(true, track, true, -1, true, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                     }
                 }
                 else
@@ -217,8 +213,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Cotton_2"))
                             {
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -228,8 +223,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Cotton_2"))
                             {
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(false, null, false, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -242,8 +236,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Needle_4"))
                             {
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(true, null, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
@@ -253,8 +246,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
                         {
                             if (f_CheckIfAnimalAnimationEquals(0, "1_Needle_4"))
                             {
-                                TrackEntry tempTE = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-                                f_ReturnItemToStartMed(true, tempTE, true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+                                f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
                             }
                             else
                                 f_ReturnItemToStartMed(false, null, false, -1, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());

@@ -179,8 +179,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 						{
 							if (f_CheckIfAnimalAnimationEquals(0, "0_Cotton_2"))
 							{
-								TrackEntry trackEntry = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-								f_ReturnItemToStartMed(true, trackEntry, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+								f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
 							}
 							else
 							{
@@ -202,8 +201,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 						{
 							if (f_CheckIfAnimalAnimationEquals(0, "0_Salve_1"))
 							{
-								TrackEntry trackEntry = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-								f_ReturnItemToStartMed(true, trackEntry, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+								f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
 							}
 							else
 							{
@@ -269,8 +267,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 						{
 							if (f_CheckIfAnimalAnimationEquals(0, "0_Cotton_2"))
 							{
-								TrackEntry trackEntry = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-								f_ReturnItemToStartMed(true, trackEntry, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+								f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
 							}
 							else
 							{
@@ -290,8 +287,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 						{
 							if (f_CheckIfAnimalAnimationEquals(0, "0_Salve_1"))
 							{
-								TrackEntry trackEntry = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-								f_ReturnItemToStartMed(true, trackEntry, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+								f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
 							}
 							else
 							{
@@ -333,8 +329,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 						{
 							if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_4"))
 							{
-								TrackEntry trackEntry = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-								f_ReturnItemToStartMed(true, trackEntry, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+								f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
 							}
 							else
 							{
@@ -414,8 +409,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 						{
 							if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_4"))
 							{
-								TrackEntry trackEntry = f_GetAnimalSkeletonAnimation().state.GetCurrent(0);
-								f_ReturnItemToStartMed(true, trackEntry, true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
+								f_ReturnItemToStartMed(true, f_GetAnimalSkeletonAnimation().state.GetCurrent(0), true, -1f, false, f_GetTempObjectMed().GetComponent<C_MedicineChestItem>());
 							}
 							else
 							{

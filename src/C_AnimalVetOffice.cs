@@ -264,19 +264,19 @@ public class C_AnimalVetOffice : C_Animal
                                     f_SetTransitionPause(track);
                                     mc_MedicineChestContainer.f_SetTransitionPause(track, false, 0.5f, false);
                                     break;
-                                // At step 6 the step goes up again after track1; the idle queued
-                                // after it takes over only once track1 is interrupted, because
-                                // track1 loops.
+                                // At step 6 the step goes up again after loopTrack; the idle queued
+                                // after it takes over only once loopTrack is interrupted, because
+                                // it loops.
                                 case 6:
                                     C_Audio.f_PlayFX("NasalDrops");
                                     f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_NasalDrops_2", false);
-                                    Spine.TrackEntry track1 = f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_NasalDrops_3", true, 0);
+                                    Spine.TrackEntry loopTrack = f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_NasalDrops_3", true, 0);
                                     f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "Idle", true, 0);
-                                    f_SetTransitionPause(track1);
+                                    f_SetTransitionPause(loopTrack);
                                     // The last argument is true only at this final step, which
                                     // differs from step 5; what it controls lives in the medicine
                                     // chest container.
-                                    mc_MedicineChestContainer.f_SetTransitionPause(track1, false, -1f, true);
+                                    mc_MedicineChestContainer.f_SetTransitionPause(loopTrack, false, -1f, true);
                                     break;
                             }
                             break;
@@ -300,10 +300,10 @@ public class C_AnimalVetOffice : C_Animal
                                 case 6:
                                     C_Audio.f_PlayFX("NasalDrops");
                                     f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_NasalDrops_2", false);
-                                    Spine.TrackEntry track1 = f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_NasalDrops_3", true, 0);
+                                    Spine.TrackEntry loopTrack = f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_NasalDrops_3", true, 0);
                                     f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_2", true, 0);
-                                    f_SetTransitionPause(track1);
-                                    mc_MedicineChestContainer.f_SetTransitionPause(track1, false, -1f, true);
+                                    f_SetTransitionPause(loopTrack);
+                                    mc_MedicineChestContainer.f_SetTransitionPause(loopTrack, false, -1f, true);
                                     break;
                             }
                             break;
