@@ -392,17 +392,17 @@ public class C_Audio : MonoBehaviour
     /// <param name="name">Название клипа</param>
     public static void f_PlayFX(string name)
     {
-        AudioSource sr_audioSource = f_GetSourceFX();
-        sr_audioSource.clip = md_clipFX[name];
-        sr_audioSource.volume = 1f;
-        sr_audioSource.Play();
+        AudioSource _source = f_GetSourceFX();
+        _source.clip = md_clipFX[name];
+        _source.volume = 1f;
+        _source.Play();
     }
 
     public static void f_PlayVC(string name, C_Enums.Animal animal, bool isForAll = false)
     {
         // The animal's enum value selects the voice player, so each animal has its own player and
         // a new line cuts off that animal's previous one. The value must be below 7.
-        AudioSource sr_audioSource = au_soundsVC[(int)animal];
+        AudioSource _source = au_soundsVC[(int)animal];
 
         if (!isForAll)
         {
@@ -410,34 +410,34 @@ public class C_Audio : MonoBehaviour
             switch (animal)
             {
                 case C_Enums.Animal.Fox:
-                    sr_audioSource.clip = md_clipVCFox[name];
+                    _source.clip = md_clipVCFox[name];
                     break;
                 case C_Enums.Animal.Hedgehog:
-                    sr_audioSource.clip = md_clipVCHedgehog[name];
+                    _source.clip = md_clipVCHedgehog[name];
                     break;
                 case C_Enums.Animal.Owl:
-                    sr_audioSource.clip = md_clipVCOwl[name];
+                    _source.clip = md_clipVCOwl[name];
                     break;
                 case C_Enums.Animal.Mole:
-                    sr_audioSource.clip = md_clipVCMole[name];
+                    _source.clip = md_clipVCMole[name];
                     break;
                 case C_Enums.Animal.Bat:
-                    sr_audioSource.clip = md_clipVCBat[name];
+                    _source.clip = md_clipVCBat[name];
                     break;
                 case C_Enums.Animal.Spider:
-                    sr_audioSource.clip = md_clipVCSpider[name];
+                    _source.clip = md_clipVCSpider[name];
                     break;
                 case C_Enums.Animal.Rabbit:
-                    sr_audioSource.clip = md_clipVCRabbit[name];
+                    _source.clip = md_clipVCRabbit[name];
                     break;
             }
         }
         else
         {
-            sr_audioSource.clip = md_clipVCForAll[name];
+            _source.clip = md_clipVCForAll[name];
         }
-        sr_audioSource.volume = 1f;
-        sr_audioSource.Play();
+        _source.volume = 1f;
+        _source.Play();
     }
     
     /// <summary>
@@ -447,12 +447,12 @@ public class C_Audio : MonoBehaviour
     /// <param name="animal">Животное</param>
     public static void f_PlayStoryFX(int story, C_Enums.Animal animal)
     {
-        AudioSource sr_audioSource = f_GetSourceFX();
+        AudioSource _source = f_GetSourceFX();
         // The animal value is the first index, 0 to 6, and the story number the second, 0 or 1,
         // matching the Story_i_j files loaded in f_Init.
-        sr_audioSource.clip = mm_clipFXStories[(int)animal, story];
-        sr_audioSource.volume = 1f;
-        sr_audioSource.Play();
+        _source.clip = mm_clipFXStories[(int)animal, story];
+        _source.volume = 1f;
+        _source.Play();
     }
 
     /// <summary>
@@ -602,8 +602,7 @@ public class C_Audio : MonoBehaviour
     public static void f_PlayTimedLoop(int index)
     {
         // The highest free index is used, or the first player when all five are busy.
-        int _numb = f_GetSourceLPNumb();
-        AudioSource _source = au_soundsLP[_numb];
+        AudioSource _source = au_soundsLP[f_GetSourceLPNumb()];
         // mm_clipLP is created with length 0 and is filled by no code shown here, so any index
         // throws unless another part replaces the array.
         _source.clip = mm_clipLP[index];

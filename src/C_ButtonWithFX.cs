@@ -38,7 +38,6 @@ public class C_ButtonWithFX : C_Button
 
     public IEnumerator setState(bool state)
     {
-        bool stateBool = true;
         float step = 0;
         Vector3 from = Vector3.zero;
         Vector3 to = Vector3.zero;
@@ -55,7 +54,7 @@ public class C_ButtonWithFX : C_Button
 
         // Showing grows from zero to one. When hiding, Play shrinks from one to zero and other
         // buttons from their current scale.
-        if (state == stateBool)
+        if (state)
         {
             f_GetTransform().localScale = Vector3.zero;
             from = Vector3.zero;

@@ -39,7 +39,7 @@ public class C_ClickReaction : MonoBehaviour
         var track = mh_objSkeletonAnimThis.state.SetAnimation(0, "1", false);
 
         yield return new WaitForSpineAnimationComplete(track);
-        track = mh_objSkeletonAnimThis.state.SetAnimation(0, "0", true);
+        mh_objSkeletonAnimThis.state.SetAnimation(0, "0", true);
         m_isClicked = false;
     }
 }

@@ -44,21 +44,21 @@ public abstract class C_DirectionalSwipe : MonoBehaviour
     /// </summary>
     public bool f_CheckCollider(Vector2 positionA, Vector2 positionB, string tag) //тут проверяем коллайдеры стола и объекта
     {
-        RaycastHit2D[] hit = Physics2D.RaycastAll(positionA, Vector3.forward);
+        RaycastHit2D[] hitsA = Physics2D.RaycastAll(positionA, Vector3.forward);
         var checks = new bool[2];
-        foreach (var rayCast in hit)
+        foreach (var hit in hitsA)
         {
-            if (rayCast.collider.CompareTag(tag))
+            if (hit.collider.CompareTag(tag))
             {
                 checks[0] = true;
                 break;
             }
         }
 
-        RaycastHit2D[] hit2D = Physics2D.RaycastAll(positionB, Vector3.forward);
-        foreach (var rayCast in hit2D)
+        RaycastHit2D[] hitsB = Physics2D.RaycastAll(positionB, Vector3.forward);
+        foreach (var hit in hitsB)
         {
-            if (rayCast.collider.CompareTag(tag))
+            if (hit.collider.CompareTag(tag))
             {
                 checks[1] = true;
                 break;

@@ -39,26 +39,23 @@ public class C_MedicineChest : C_UIElement {
 	/// </summary>
 	public override IEnumerator move (params object[] parms) {
 
-		bool i = true;
-
 		Vector3 endPosition = (Vector3) parms [0],
-		startPosition = Vector3.zero,
-			temp;
+		startPosition = Vector3.zero;
 		bool show = (bool) parms [1];
 
 		// When hiding, colliders go off first and the lid closes ("1") before the chest slides
 		// away.
 		if (!show) {
-			foreach (var item in f_GetColliders()) {
-				item.enabled = show;
+			foreach (var col in f_GetColliders()) {
+				col.enabled = show;
 			}
-			TrackEntry trackShow = mh_objCoverkSkeletonAnim.state.SetAnimation (0, "1", false);
+			TrackEntry trackHide = mh_objCoverkSkeletonAnim.state.SetAnimation (0, "1", false);
 			C_Audio.f_PlayFX ("MedicineChestHide");
-			yield return new WaitForSpineAnimationComplete (trackShow);
+			yield return new WaitForSpineAnimationComplete (trackHide);
 		}
 		// Showing slides localPosition to zero with ease-in; hiding slides the world position to
 		// endPosition with the cosine ease.
-		if (show == i) {
+		if (show) {
 			startPosition = f_GetTransform ().localPosition;
 			endPosition = Vector3.zero;
 		} else if (!show) {
@@ -67,12 +64,12 @@ public class C_MedicineChest : C_UIElement {
 		float step = 0;
 		// A speed in progress per second. For example, a move time of 0.5 gives 2, so the move
 		// lasts half a second.
-		float time = 1 / f_GetMoveTime ();
+		float speed = 1 / f_GetMoveTime ();
 		while (step < 1) {
-			step += Time.deltaTime * time;
+			step += Time.deltaTime * speed;
 			// Clamping to 1 makes the last frame land exactly on the end position.
 			step = step > 1 ? 1 : step;
-			if (show == i) {
+			if (show) {
 				f_GetTransform ().localPosition = Vector3.Lerp (startPosition, endPosition, C_Math.Sinerp (0, 1, step));
 			} else if (!show) {
 				f_GetTransform ().position = Vector3.Lerp (startPosition, endPosition, C_Math.Coserp (0, 1, step));
@@ -88,8 +85,8 @@ public class C_MedicineChest : C_UIElement {
 		if (show) {
 			// The animal and the chest become clickable only after the lid has finished opening.
 			mc_MedicineChestContainer.f_GetCharactersOffisce ().f_GetAnimal (C_GameScenes.f_GetCurrentAnimal ()).f_GetCollider ().enabled = true;
-			foreach (var item in f_GetColliders()) {
-				item.enabled = show;
+			foreach (var col in f_GetColliders()) {
+				col.enabled = show;
 			}
 		}
 		mc_MedicineChestContainer.f_SetPulsingItem ();

@@ -2141,7 +2141,7 @@ public class C_MedicineChestContainer : C_ObjectsDragContainer
     /// </summary>
     public void f_SetCollideTimer(float time)
     {
-        this.m_colideTimer = (time > (float)0.0)?time:0.0f;
+        this.m_colideTimer = (time > 0.0f)?time:0.0f;
     }
     public float f_GetCollideRelise()
     {

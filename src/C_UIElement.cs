@@ -107,10 +107,10 @@ public abstract class C_UIElement : MonoBehaviour
 		// Rate per second. With m_moveTime 0.5, step advances 2 per second and the slide takes
 		// half a second. A zero m_moveTime makes this infinite and the slide finishes in one
 		// frame.
-		float time = 1f / m_moveTime;
+		float speed = 1f / m_moveTime;
 		while (step < 1f)
 		{
-			step += Time.deltaTime * time;
+			step += Time.deltaTime * speed;
 			// Clamping makes the last frame land exactly on the end position.
 			step = step > 1f ? 1f : step;
             if (!show)
