@@ -324,7 +324,7 @@ public class C_AnimalHedgehog : C_AnimalVetOffice {
                                                                                                 // The leaves fade as the timer rises. InverseLerp(4,
                                                                                                 // 0, t) gives alpha 1 at t = 0, 0.5 at t = 2 and 0
                                                                                                 // at t ≥ 4.
-                                                                                                foreach (MeshRenderer _comb in coll.GetComponent<C_AnimalVetOffice>().f_GetLeavesMeshRenderers())   { _comb.material.color = new Color(1f, 1f, 1f, Mathf.InverseLerp(4f, 0, f_GetCollideTimerMed())); }
+                                                                                                foreach (MeshRenderer leavesRenderer in coll.GetComponent<C_AnimalVetOffice>().f_GetLeavesMeshRenderers())   { leavesRenderer.material.color = new Color(1f, 1f, 1f, Mathf.InverseLerp(4f, 0, f_GetCollideTimerMed())); }
                                                                         }
                                                                 } else {    if (f_GetTransform().Find("ParticlesDust").GetComponent<ParticleSystem>().isPlaying)    { f_GetTransform().Find("ParticlesDust").GetComponent<ParticleSystem>().Stop(); }
 

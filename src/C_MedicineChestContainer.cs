@@ -762,8 +762,8 @@ public class C_MedicineChestContainer : C_ObjectsDragContainer
                         // These three uses of the offset must stay identical. They are repeated in
                         // f_CheckIfMatches, so that hover and drop test the same spot.
                         base.f_CarryObject(new Vector3(mousePosition.x - 0.3f, mousePosition.y + 0.0f, mousePosition.z));
-                        RaycastHit2D hitErazer = Physics2D.Raycast(new Vector3(mousePosition.x - 0.3f, mousePosition.y + 0.0f, mousePosition.z), Vector3.forward);
-                        this.f_CheckOnCarrying(hitErazer.collider, new Vector3(mousePosition.x - 0.3f, mousePosition.y + 0.0f, mousePosition.z));
+                        RaycastHit2D hit = Physics2D.Raycast(new Vector3(mousePosition.x - 0.3f, mousePosition.y + 0.0f, mousePosition.z), Vector3.forward);
+                        this.f_CheckOnCarrying(hit.collider, new Vector3(mousePosition.x - 0.3f, mousePosition.y + 0.0f, mousePosition.z));
                         break;
                     }
                 default:
@@ -802,12 +802,12 @@ public class C_MedicineChestContainer : C_ObjectsDragContainer
             {
                 case 2:
                     {
-                        RaycastHit2D hitErazerTarget = Physics2D.Raycast(new Vector3(mousePosition.x - 0.3f, mousePosition.y + 0.0f, mousePosition.z), Vector3.forward);
+                        RaycastHit2D hit = Physics2D.Raycast(new Vector3(mousePosition.x - 0.3f, mousePosition.y + 0.0f, mousePosition.z), Vector3.forward);
                         // Raycast2D's collider is null on a miss, so the implicit bool check
                         // guards the tag comparison.
-                        if (hitErazerTarget.collider && hitErazerTarget.collider.CompareTag("Animal") && !this.m_isInTransition)
+                        if (hit.collider && hit.collider.CompareTag("Animal") && !this.m_isInTransition)
                         {
-                            this.f_UseMedicine(hitErazerTarget.collider.GetComponent<C_AnimalVetOffice>(), true);
+                            this.f_UseMedicine(hit.collider.GetComponent<C_AnimalVetOffice>(), true);
                         }
                         else
                         {
@@ -2125,9 +2125,9 @@ public class C_MedicineChestContainer : C_ObjectsDragContainer
     /// <summary>
     /// Delegates the return to the chest item itself. The object must carry a C_MedicineChestItem.
     /// </summary>
-    public void f_ReturnItem(GameObject gameObject)
+    public void f_ReturnItem(GameObject itemObject)
     {
-        gameObject.GetComponent<C_MedicineChestItem>().f_ReturnItem();
+        itemObject.GetComponent<C_MedicineChestItem>().f_ReturnItem();
     }
     #endregion
 

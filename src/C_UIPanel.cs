@@ -29,9 +29,9 @@ public class C_UIPanel : MonoBehaviour
         {
             elem.f_ResetElement();
         }
-        foreach (C_Button butt in mmc_Buttons)
+        foreach (C_Button button in mmc_Buttons)
         {
-            butt.f_ResetButton();
+            button.f_ResetButton();
         }
     }
 
@@ -91,13 +91,13 @@ public class C_UIPanel : MonoBehaviour
         return null;
     }
 
-    public static C_Button f_GetButton(C_Enums.Button butttonType)
+    public static C_Button f_GetButton(C_Enums.Button buttonType)
     {
-        foreach (C_Button but in m_this.mmc_Buttons)
+        foreach (C_Button button in m_this.mmc_Buttons)
         {
-            if (but.f_GetButtonType() == butttonType)
+            if (button.f_GetButtonType() == buttonType)
             {
-                return but;
+                return button;
             }
         }
         return null;

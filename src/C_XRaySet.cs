@@ -51,10 +51,10 @@ public class C_XRaySet : MonoBehaviour
             }
         }
 
-        foreach (Transform childs in mmh_objItemChilds)
+        foreach (Transform child in mmh_objItemChilds)
         {
-            childs.localPosition = Vector3.zero;
-            childs.gameObject.SetActive(true);
+            child.localPosition = Vector3.zero;
+            child.gameObject.SetActive(true);
         }
     }
 
@@ -64,33 +64,33 @@ public class C_XRaySet : MonoBehaviour
     /// </summary>
     public void f_SetItemsOnPoints ()
     {
-        List<int> xUsedPos = new List<int>();
-        List<int> yUsedPos = new List<int>();
+        List<int> usedVertIndices = new List<int>();
+        List<int> usedHorIndices = new List<int>();
 
-        int xPos = 0;
-        int yPos = 0;
+        int vertIndex = 0;
+        int horIndex = 0;
 
         for (int i = 0; i < mmh_objItems.Length; i++)
         {
             do
             {
-                xPos = C_Math.f_GetRandomExcluding(xUsedPos, 0, mmh_objPointVert.Length);
+                vertIndex = C_Math.f_GetRandomExcluding(usedVertIndices, 0, mmh_objPointVert.Length);
             }
-            while (xUsedPos.Contains(xPos));
-            xUsedPos.Add(xPos);
+            while (usedVertIndices.Contains(vertIndex));
+            usedVertIndices.Add(vertIndex);
 
             do
             {
-                yPos = C_Math.f_GetRandomExcluding(yUsedPos, 0, mmh_objPointHor.Length);
+                horIndex = C_Math.f_GetRandomExcluding(usedHorIndices, 0, mmh_objPointHor.Length);
             }
-            while (yUsedPos.Contains(yPos));
-            yUsedPos.Add(yPos);
+            while (usedHorIndices.Contains(horIndex));
+            usedHorIndices.Add(horIndex);
 
             // An item named "0" is placed at a small random local offset instead of on a grid
             // point.
             if (mmh_objItems[i].name != "0")
             {
-                mmh_objItems[i].position = new Vector2 (mmh_objPointHor[yPos].position.x, mmh_objPointVert[xPos].position.y);
+                mmh_objItems[i].position = new Vector2 (mmh_objPointHor[horIndex].position.x, mmh_objPointVert[vertIndex].position.y);
             }
             else
             {
