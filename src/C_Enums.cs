@@ -5,11 +5,6 @@ public class C_Enums
 {
     public enum Animal { Fox = 0, Bat = 1, Hedgehog = 2, Mole = 3, Owl = 4, Rabbit = 5, Spider = 6, Null = 7 }
 
-    /// <summary>
-    /// Names left from an older game; C_SceneOffice reads them as the ints of Animal.
-    /// </summary>
-    public enum Animals { Cat = 0, Rhino = 1, Elephant = 2, Bird = 3, Monkey = 4, Llama = 5, Dog = 6 }
-
     public enum Item
     {
         Napkins = 0, Thermometer = 1, Mixture = 2, NasalDrops = 3, Water = 4, Bandage = 5, Tonometer = 6,

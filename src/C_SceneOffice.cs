@@ -128,31 +128,31 @@ public class C_SceneOffice : C_Scene
                 //hide story
                 ((C_AnimalVetOffice)mc_CharactersOffice.f_GetAnimal (C_GameScenes.f_GetCurrentAnimal ())).f_HideStory ();
                 break;
-            // Cat and Llama on mission type 1 zoom to 0.3, Dog and Monkey on type 0 zoom to 0.65,
+            // Fox and Rabbit on mission type 1 zoom to 0.3, Spider and Owl on type 0 zoom to 0.65,
             // and every other visit keeps a size of 1; scaleCamera moves on to the next stage when
             // the zoom ends.
             case C_Enums.OfficeStage.MoveCameraIn:
                 switch (C_GameScenes.f_GetCurrentAnimal())
 				{
-                    case (int)C_Enums.Animals.Cat:
+                    case (int)C_Enums.Animal.Fox:
                         if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 1)
                             f_ScaleCamera(0.3f);
                         else
                             f_ScaleCamera(1);
                         break;
-                    case (int)C_Enums.Animals.Monkey:
+                    case (int)C_Enums.Animal.Owl:
                         if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
                             f_ScaleCamera(0.65f);
                         else
                             f_ScaleCamera(1);
                         break;
-                    case (int)C_Enums.Animals.Dog:
+                    case (int)C_Enums.Animal.Spider:
                         if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
                             f_ScaleCamera(0.65f);
                         else
                             f_ScaleCamera(1);
                         break;
-                    case (int)C_Enums.Animals.Llama:
+                    case (int)C_Enums.Animal.Rabbit:
                         if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 1)
                             f_ScaleCamera(0.3f);
                         else
@@ -180,12 +180,12 @@ public class C_SceneOffice : C_Scene
                 C_UIPanel.f_SetElementsState (C_Enums.UIElement.XRay, true);
 
                 //Verify if it's the right animal
-                if (C_GameScenes.f_GetCurrentAnimal () == (int)C_Enums.Animals.Llama && C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ()) == 1)
+                if (C_GameScenes.f_GetCurrentAnimal () == (int)C_Enums.Animal.Rabbit && C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ()) == 1)
                 {
                     // The x-ray start clip plays once and then the looping clip follows on the
                     // same track.
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Llama).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_XRay_0", false);
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Llama).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_XRay_1", true, 0);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Rabbit).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_XRay_0", false);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Rabbit).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_XRay_1", true, 0);
                 }
 
                 break;
@@ -198,20 +198,20 @@ public class C_SceneOffice : C_Scene
                 C_UIPanel.f_GetElement(C_Enums.UIElement.TasksBar).f_UpdateCompletedTasks(1f, true);
 
                 //Verify if it's the right animal
-                if (C_GameScenes.f_GetCurrentAnimal () == (int)C_Enums.Animals.Llama && C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ()) == 1)
+                if (C_GameScenes.f_GetCurrentAnimal () == (int)C_Enums.Animal.Rabbit && C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ()) == 1)
                 {
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Llama).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_XRay_2", false);
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Llama).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Rabbit).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_XRay_2", false);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Rabbit).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0);
                 }
-                else if (C_GameScenes.f_GetCurrentAnimal() == (int)C_Enums.Animals.Dog && C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
+                else if (C_GameScenes.f_GetCurrentAnimal() == (int)C_Enums.Animal.Spider && C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
                 {
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Dog).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_ToIdle", false);
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Dog).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_1", true, 0);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Spider).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "0_ToIdle", false);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Spider).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "0_Idle_1", true, 0);
                 }
-                else if (C_GameScenes.f_GetCurrentAnimal() == (int)C_Enums.Animals.Cat && C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 1)
+                else if (C_GameScenes.f_GetCurrentAnimal() == (int)C_Enums.Animal.Fox && C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 1)
                 {
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Cat).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_AfterScanner", false);
-                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animals.Cat).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Fox).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "1_AfterScanner", false);
+                    mc_CharactersOffice.f_GetAnimal((int)C_Enums.Animal.Fox).f_GetAnimalSkeletonAnimation().state.AddAnimation(0, "1_Idle_1", true, 0);
                 }
                 break;
             // A zoomed-in visit returns to size 1 here; scaleCamera then advances the stage once
@@ -279,19 +279,19 @@ public class C_SceneOffice : C_Scene
 
         switch (C_GameScenes.f_GetCurrentAnimal())
         {
-            case (int)C_Enums.Animals.Llama:
-            case (int)C_Enums.Animals.Cat:
+            case (int)C_Enums.Animal.Rabbit:
+            case (int)C_Enums.Animal.Fox:
                 track = mc_CharactersOffice.f_GetAnimal(C_GameScenes.f_GetCurrentAnimal()).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, "Bye", true);
                 break;
 
-            case (int)C_Enums.Animals.Dog:
-            case (int)C_Enums.Animals.Bird:
-            case (int)C_Enums.Animals.Monkey:
-            case (int)C_Enums.Animals.Rhino:
+            case (int)C_Enums.Animal.Spider:
+            case (int)C_Enums.Animal.Mole:
+            case (int)C_Enums.Animal.Owl:
+            case (int)C_Enums.Animal.Bat:
                 // Here the clip name starts with the mission type number, so type 1 plays "1_Bye".
                 track = mc_CharactersOffice.f_GetAnimal(C_GameScenes.f_GetCurrentAnimal()).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) + "_Bye", true);
                 break;
-            case (int)C_Enums.Animals.Elephant:
+            case (int)C_Enums.Animal.Hedgehog:
                 // The elephant plays its "_Bye_0" clip once and waits on the queued "_Bye_1" clip
                 // instead.
                 mc_CharactersOffice.f_GetAnimal(C_GameScenes.f_GetCurrentAnimal()).f_GetAnimalSkeletonAnimation().state.SetAnimation(0, C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) + "_Bye_0", false);
@@ -444,25 +444,25 @@ public class C_SceneOffice : C_Scene
         {
             // For visits that have an x-ray this moves one stage ahead, to XRayStart; the rest
             // skip to Treatment.
-            case (int)C_Enums.Animals.Llama:
+            case (int)C_Enums.Animal.Rabbit:
                 if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 1)
                     f_SwitchToNextStep(true);
                 else
                     f_SwitchToStep(C_Enums.OfficeStage.Treatment);
                 break;
-            case (int)C_Enums.Animals.Dog:
+            case (int)C_Enums.Animal.Spider:
                 if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
                     f_SwitchToNextStep(true);
                 else
                     f_SwitchToStep(C_Enums.OfficeStage.Treatment);
                 break;
-            case (int)C_Enums.Animals.Monkey:
+            case (int)C_Enums.Animal.Owl:
                 if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
                     f_SwitchToNextStep(true);
                 else
                     f_SwitchToStep(C_Enums.OfficeStage.Treatment);
                 break;
-            case (int)C_Enums.Animals.Cat:
+            case (int)C_Enums.Animal.Fox:
                 if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 1)
                     f_SwitchToNextStep(true);
                 else
@@ -483,18 +483,16 @@ public class C_SceneOffice : C_Scene
         // the other branches skip to Ending.
         switch (C_GameScenes.f_GetCurrentAnimal())
         {
-            case (int)C_Enums.Animals.Llama:
+            case (int)C_Enums.Animal.Rabbit:
                 if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
                     f_SwitchToNextStep(true);
                 else
                     f_SwitchToStep(C_Enums.OfficeStage.Ending);
                 break;
-            case (int)C_Enums.Animals.Dog:
-
-                C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal());
+            case (int)C_Enums.Animal.Spider:
                 f_SwitchToStep(C_Enums.OfficeStage.Ending);
                 break;
-            case (int)C_Enums.Animals.Bird:
+            case (int)C_Enums.Animal.Mole:
                 switch (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()))
                 {
                     case 0:
@@ -506,23 +504,19 @@ public class C_SceneOffice : C_Scene
                         break;
                 }
                 break;
-            case (int)C_Enums.Animals.Monkey:
-
-                C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal());
+            case (int)C_Enums.Animal.Owl:
                 f_SwitchToStep(C_Enums.OfficeStage.Ending);
                 break;
-            case (int)C_Enums.Animals.Rhino:
+            case (int)C_Enums.Animal.Bat:
                 if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 1)
                     f_SwitchToNextStep(true);
                 else
                     f_SwitchToStep(C_Enums.OfficeStage.Ending);
                 break;
-            case (int)C_Enums.Animals.Elephant:
-
-                C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal());
+            case (int)C_Enums.Animal.Hedgehog:
                 f_SwitchToStep(C_Enums.OfficeStage.Ending);
                 break;
-            case (int)C_Enums.Animals.Cat:
+            case (int)C_Enums.Animal.Fox:
                 if (C_GameScenes.f_GetMissionType(C_GameScenes.f_GetCurrentAnimal()) == 0)
                     f_SwitchToNextStep(true);
                 else
