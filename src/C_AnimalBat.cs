@@ -15,7 +15,7 @@ public class C_AnimalBat : C_AnimalVetOffice
     /// </summary>
     public override void f_PickItem()
     {
-        switch (C_GameScenes.f_GetMissionType(1))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Bat))
         {
             #region Type 0
 
@@ -51,7 +51,7 @@ public class C_AnimalBat : C_AnimalVetOffice
     /// </summary>
     public override void f_CarryingItem(Collider2D coll, Vector3 mousePosition)
     {
-        switch (C_GameScenes.f_GetMissionType(1))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Bat))
         {
             case 0:
                 // The cotton pass expects zero tasks done and the needle expects two, matching the
@@ -85,7 +85,7 @@ public class C_AnimalBat : C_AnimalVetOffice
     /// </summary>
     public override void f_ReleaseItem(bool isWithCollider)
     {
-        switch (C_GameScenes.f_GetMissionType(1))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Bat))
         {
             #region Type 0
             case 0:

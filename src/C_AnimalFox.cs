@@ -16,7 +16,7 @@ public class C_AnimalFox : C_AnimalVetOffice
     /// </summary>
     public override void f_PickItem()
     {
-        switch (C_GameScenes.f_GetMissionType(0))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Fox))
         {
             case 0:
                 // Napkins are used on steps 0 and 1, so both pairs swap to the napkin item.
@@ -54,7 +54,7 @@ public class C_AnimalFox : C_AnimalVetOffice
     /// </summary>
     public override void f_CarryingItem(Collider2D coll, Vector3 mousePosition)
     {
-        switch (C_GameScenes.f_GetMissionType(0))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Fox))
         {
             case 0: 
                 // In story 0 the medicine is step 3 and becomes current after 2 completed tasks.
@@ -86,7 +86,7 @@ public class C_AnimalFox : C_AnimalVetOffice
     {
         TrackEntry trackEntryMed;
 
-        switch (C_GameScenes.f_GetMissionType(0))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Fox))
         {
             case 0:
                 if (isWithCollider)

@@ -24,7 +24,7 @@ public class C_AnimalHedgehog : C_AnimalVetOffice {
     /// <summary>
     /// Runs once when an item is picked up. It only prepares visuals; no progress is counted here.
     /// </summary>
-    public override void f_PickItem()   {   switch(C_GameScenes.f_GetMissionType(2))
+    public override void f_PickItem()   {   switch(C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Hedgehog))
                                                 {
                                                     case 0:
                                                         // Step -1 matches the shampoo at any step, so the
@@ -57,7 +57,7 @@ public class C_AnimalHedgehog : C_AnimalVetOffice {
     /// Called while an item is dragged. Only the timed tools (comb, shampoo, salve) have their own
     /// handler. Everything else falls back to f_DefaultInstrument.
     /// </summary>
-    public override void f_CarryingItem(Collider2D coll, Vector3 mousePosition) {   switch(C_GameScenes.f_GetMissionType(2))
+    public override void f_CarryingItem(Collider2D coll, Vector3 mousePosition) {   switch(C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Hedgehog))
                                                                                     {
                                                                                         case 0:
                                                                                             if (f_CheckPair(C_Enums.Item.Comb, 0)) { f_Comb(0, coll, mousePosition, 0); } 
@@ -85,7 +85,7 @@ public class C_AnimalHedgehog : C_AnimalVetOffice {
     /// patches) only act when isWithCollider is true; otherwise the item goes back with no
     /// progress.
     /// </summary>
-    public override void f_ReleaseItem(bool isWithCollider) {   switch(C_GameScenes.f_GetMissionType(2))
+    public override void f_ReleaseItem(bool isWithCollider) {   switch(C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Hedgehog))
                                                                 {
                                                                     case 0:
                                                                         if (isWithCollider)

@@ -7,7 +7,7 @@ public class C_AnimalMole : C_AnimalVetOffice
 
     public override void f_PickItem()
     {
-        switch (C_GameScenes.f_GetMissionType(3))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Mole))
         {
             // In the first story water lifts the hands while it is picked up, with the hands loop
             // queued after the opening clip.
@@ -30,7 +30,7 @@ public class C_AnimalMole : C_AnimalVetOffice
     // Carry instrument to its place
     public override void f_CarryingItem(Collider2D coll, Vector3 mousePosition)
     {
-        switch (C_GameScenes.f_GetMissionType(3))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Mole))
         {
             case 0:
                 // Sun cream is checked first because it is applied continuously while dragging,
@@ -50,7 +50,7 @@ public class C_AnimalMole : C_AnimalVetOffice
 
     public override void f_ReleaseItem(bool isWithCollider)
     {
-        switch (C_GameScenes.f_GetMissionType(3))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Mole))
         {
             case 0:
                 if (isWithCollider)

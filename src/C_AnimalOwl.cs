@@ -3,7 +3,7 @@ using Spine;
 using Spine.Unity;
 
 /// <summary>
-/// Owl patient for the vet office. Every handler branches on C_GameScenes.f_GetMissionType(4):
+/// Owl patient for the vet office. Every handler branches on the Owl's mission type:
 /// story 0 runs bandage, stethoscope, pills and snail, story 1 runs cotton, syringes, needle and
 /// thermometer. Each tool is identified by an item plus its step index through f_CheckPair.
 /// </summary>
@@ -16,7 +16,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
     /// </summary>
     public override void f_PickItem()
     {
-        switch (C_GameScenes.f_GetMissionType(4))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Owl))
         {
             case 0:
                 if (f_CheckPair(C_Enums.Item.Pillow, 0) || f_CheckPair(C_Enums.Item.Pillow, 1) || f_CheckPair(C_Enums.Item.Pillow, 2))
@@ -44,7 +44,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
     /// </summary>
     public override void f_CarryingItem(Collider2D coll, Vector3 mousePosition)
     {
-        switch (C_GameScenes.f_GetMissionType(4))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Owl))
         {
             case 0:
                 if (f_CheckPair(C_Enums.Item.Bandage,0))
@@ -74,7 +74,7 @@ public class C_AnimalOwl : C_AnimalVetOffice
     /// </summary>
     public override void f_ReleaseItem(bool isWithCollider)
     {
-        switch (C_GameScenes.f_GetMissionType(4))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Owl))
         {
             case 0:
                 if (isWithCollider)

@@ -10,9 +10,9 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 	//Вызывается когда игрок берёт объект из мед. сумки
 	public override void f_PickItem()
 	{
-		// Index 5 picks this animal's mission type. 0 is story 1 and 1 is story 2; any other value
+		// The Rabbit's index picks its mission type. 0 is story 1 and 1 is story 2; any other value
 		// does nothing.
-		switch (C_GameScenes.f_GetMissionType(5))
+		switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Rabbit))
 		{
 			//История 1
 			case 0:
@@ -109,7 +109,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 	{
 		// Runs every frame while dragging. The per-tool helpers rely on being called each frame
 		// for timers, fades and animation hand-offs.
-		switch (C_GameScenes.f_GetMissionType(5))
+		switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Rabbit))
 		{
 			//История 1
 			case 0:
@@ -161,7 +161,7 @@ public class C_AnimalRabbit : C_AnimalVetOffice
 	//Вызывается когда игрок отпускает объект
 	public override void f_ReleaseItem(bool isWithCollider)
 	{
-		switch (C_GameScenes.f_GetMissionType(5))
+		switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Rabbit))
 		{
 			//История 1
 			case 0:

@@ -15,7 +15,7 @@ public class C_AnimalSpider : C_AnimalVetOffice
     /// </summary>
     public override void f_PickItem()
     {
-        switch (C_GameScenes.f_GetMissionType(6))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Spider))
         {
             case 0:
                 {
@@ -43,7 +43,7 @@ public class C_AnimalSpider : C_AnimalVetOffice
     /// </summary>
     public override void f_CarryingItem(Collider2D coll, Vector3 mousePosition)
     {
-        switch(C_GameScenes.f_GetMissionType(6))
+        switch(C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Spider))
         {
             case 0:
                 {
@@ -81,7 +81,7 @@ public class C_AnimalSpider : C_AnimalVetOffice
     /// </summary>
     public override void f_ReleaseItem(bool isWithCollider)
     {
-        switch (C_GameScenes.f_GetMissionType(6))
+        switch (C_GameScenes.f_GetMissionType((int)C_Enums.Animal.Spider))
         {
             case 0:
                 {

@@ -66,8 +66,8 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 	/// and mission types other than 0 and 1, get glasses.
 	/// </summary>
 	public Sprite [] f_GetClothesSet() {
-		switch (C_GameScenes.f_GetCurrentAnimal ()) {
-		case 0:
+		switch ((C_Enums.Animal)C_GameScenes.f_GetCurrentAnimal ()) {
+		case C_Enums.Animal.Fox:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				return mm_KnittedHats;
@@ -77,7 +77,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 				return mm_Glasses;
 			}
 
-		case 1:
+		case C_Enums.Animal.Bat:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				return mm_Glasses;
@@ -87,7 +87,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 				return mm_Glasses;
 			}
 
-		case 3:
+		case C_Enums.Animal.Mole:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				return mm_Caps;
@@ -97,7 +97,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 				return mm_Glasses;
 			}
 
-		case 4:
+		case C_Enums.Animal.Owl:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				return mm_Glasses;
@@ -107,7 +107,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 				return mm_Glasses;
 			}
 
-		case 5:
+		case C_Enums.Animal.Rabbit:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				return mm_Mittens;
@@ -117,7 +117,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 				return mm_Glasses;
 			}
 
-		case 6:
+		case C_Enums.Animal.Spider:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				return mm_Glasses;
@@ -203,8 +203,8 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 	/// </summary>
 	public void f_WearCloth (C_AnimalVetOffice animal) {
 
-		switch (C_GameScenes.f_GetCurrentAnimal ()) {
-		case 0:
+		switch ((C_Enums.Animal)C_GameScenes.f_GetCurrentAnimal ()) {
+		case C_Enums.Animal.Fox:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				// SetSlotsToSetupPose after SetSkin makes the new skin's attachments show at once.
@@ -218,7 +218,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 			}
 			break;
 
-		case 6:
+		case C_Enums.Animal.Spider:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 1:
 				animal.f_GetAnimalSkeletonAnimation ().skeleton.SetSkin ("Glasses_" + f_GetTempObject().f_GetObjectType());
@@ -229,7 +229,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 			}
 			break;
 
-		case 3:
+		case C_Enums.Animal.Mole:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				animal.f_GetAnimalSkeletonAnimation ().skeleton.SetSkin ("Cap_" + f_GetTempObject().f_GetObjectType());
@@ -246,7 +246,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 			}
 			break;
 
-		case 1:
+		case C_Enums.Animal.Bat:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 1:
 				animal.f_GetAnimalSkeletonAnimation ().skeleton.SetSkin ("Umbrella_" + f_GetTempObject().f_GetObjectType());
@@ -257,7 +257,7 @@ public class C_LockerContainer : C_ObjectsDragContainer {
 			}
 			break;
 
-		case 5:
+		case C_Enums.Animal.Rabbit:
 			switch (C_GameScenes.f_GetMissionType (C_GameScenes.f_GetCurrentAnimal ())) {
 			case 0:
 				animal.f_GetAnimalSkeletonAnimation ().skeleton.SetSkin ("Mittens_" + f_GetTempObject().f_GetObjectType());
