@@ -1,4 +1,4 @@
-// The Bat's two treatments (jobs 15 and 16), played through the host.
+// The Bat's two treatments, played through the host.
 using System.Text.RegularExpressions;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// The Fox's two treatments (issue 6), played through the host from the waiting room to the end of the visit.
+// The Fox's two treatments, played through the host from the waiting room to the end of the visit.
 using System.Text.RegularExpressions;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// The Hedgehog's two treatments (issue 8), played through the host from the waiting room to Ending.
+// The Hedgehog's two treatments, played through the host from the waiting room to Ending.
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;

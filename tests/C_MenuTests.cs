@@ -1,4 +1,4 @@
-// The start and the main menu's jobs, and the saved mission type, played through the host.
+// The start, the main menu, and the saved mission type, played through the host.
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;

@@ -1,4 +1,4 @@
-// The Rabbit's two treatments (jobs 24 and 25), played through the host. The rabbit's collider
+// The Rabbit's two treatments, played through the host. The rabbit's collider
 // spans x 604..964, y 54..594 px; a carried item sits 54 px above the finger (the mixture 108 px
 // left of it), so 676 270 holds it on the paw and 964 459 at the mouth.
 using System.Text.RegularExpressions;

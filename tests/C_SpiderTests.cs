@@ -1,4 +1,4 @@
-// The Spider's two treatments (issue 12), played through the host from the waiting room to the goodbye.
+// The Spider's two treatments, played through the host from the waiting room to the goodbye.
 using Xunit;
 
 public class C_SpiderTests

@@ -1,4 +1,4 @@
-// The waiting room's jobs, played through the host: Play, scrolling, scenery props, choosing a
+// The waiting room, played through the host: Play, scrolling, scenery props, choosing a
 // patient, Back.
 using System.Globalization;
 using System.Linq;
