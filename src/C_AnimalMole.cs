@@ -149,8 +149,7 @@ public class C_AnimalMole : C_AnimalVetOffice
                     }
                     else if (f_CheckPair(C_Enums.Item.Mixture, 1))
                     {
-                        (f_GetTempObjectMed().GetComponent<C_MedicineChestItem>().f_GetAdditionalObject(C_Enums.Item.Mixture).GetComponentInChildren<SpriteRenderer>().color)
-                            = new Color(1, 1, 1, 0);
+                        f_GetTempObjectMed().GetComponent<C_MedicineChestItem>().f_GetAdditionalObject(C_Enums.Item.Mixture).GetComponentInChildren<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                         // Two completed tasks means the mixture is done; only then is the tool
                         // returned with completion.
                         if (C_UIPanel.f_GetElement(C_Enums.UIElement.TasksBar).f_GetCompletedTasksNum() == 2)
@@ -196,8 +195,7 @@ public class C_AnimalMole : C_AnimalVetOffice
                 }
                 else if (f_CheckPair(C_Enums.Item.Mixture, 1))
                 {
-                    (f_GetTempObjectMed().GetComponent<C_MedicineChestItem>().f_GetAdditionalObject(C_Enums.Item.Mixture).GetComponentInChildren<SpriteRenderer>().color)
-                        = new Color(1, 1, 1, 0);
+                    f_GetTempObjectMed().GetComponent<C_MedicineChestItem>().f_GetAdditionalObject(C_Enums.Item.Mixture).GetComponentInChildren<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                     if (C_UIPanel.f_GetElement(C_Enums.UIElement.TasksBar).f_GetCompletedTasksNum() == 2)
                     {
                         if (f_CheckIfAnimalAnimationEquals(0, "1_Mixture_4"))
